@@ -1,0 +1,16 @@
+using System.Windows; 
+
+using libGLVIEW;
+using EDImageProcessor;
+
+namespace openglex
+{
+    /// <summary>
+    /// Static test switches; both start false until code sets them.
+    /// </summary>
+    public class TestUnit
+    {
+        public static bool ForceSoftwareUpdate=false;
+        public static bool FastBoot=false;
+    }
+}
