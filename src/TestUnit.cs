@@ -1,7 +1,5 @@
 using System.Windows; 
 
-using libGLVIEW;
-using EDImageProcessor;
 
 namespace openglex
 {

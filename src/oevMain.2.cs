@@ -627,7 +627,7 @@ namespace openglex
     
             // Each bit of ValidMaskRenderer enables one renderer index: bit 1 is 0, bit 2 is 1, up
             // to bit 256, which is 8.
-            if ((this.ValidMaskRenderer & 1) != 0)
+            if ((ValidMaskRenderer & 1) != 0)
             {
                 if (SetRenderer(m_Assembly, 0, true) == false)
                 {
@@ -652,7 +652,7 @@ namespace openglex
             SetRenderer(m_Assembly, 1, true);
             
             // Do Software renderer, if we find it, else we need to add it
-            if ((this.ValidMaskRenderer & 2) != 0)
+            if ((ValidMaskRenderer & 2) != 0)
             {
                 if (SetRenderer(m_Assembly, 1, true) != true)
                 {
@@ -673,7 +673,7 @@ namespace openglex
             worker.ReportProgress(progress, GetStringFromIndex(357));
             progress += inc;
 
-            if ((this.ValidMaskRenderer & 4) != 0)
+            if ((ValidMaskRenderer & 4) != 0)
             {
                 // Do OpenGL30 renderer, if we find it, else we need to add it
                 if (SetRenderer(m_Assembly, 2, true) != true)
@@ -695,7 +695,7 @@ namespace openglex
             worker.ReportProgress(progress, GetStringFromIndex(357));
             progress += inc;
 
-            if ((this.ValidMaskRenderer & 8) != 0)
+            if ((ValidMaskRenderer & 8) != 0)
             {
                 // Do OpenGL31 renderer, if we find it, else we need to add it
                 if (SetRenderer(m_Assembly, 3, true) != true)
@@ -717,7 +717,7 @@ namespace openglex
             worker.ReportProgress(progress, GetStringFromIndex(357));
             progress += inc;
 
-            if ((this.ValidMaskRenderer & 16) != 0)
+            if ((ValidMaskRenderer & 16) != 0)
             {
                 // Do OpenGL32 renderer, if we find it, else we need to add it
                 if (SetRenderer(m_Assembly, 4, true) != true)
@@ -739,7 +739,7 @@ namespace openglex
             worker.ReportProgress(progress, GetStringFromIndex(357));
             progress += inc;
 
-            if ((this.ValidMaskRenderer & 32) != 0)
+            if ((ValidMaskRenderer & 32) != 0)
             {
                 // Do OpenGL33 renderer, if we find it, else we need to add it
                 if (SetRenderer(m_Assembly, 5, true) != true)
@@ -761,7 +761,7 @@ namespace openglex
             worker.ReportProgress(progress, GetStringFromIndex(357));
             progress += inc;
 
-            if ((this.ValidMaskRenderer & 64) != 0)
+            if ((ValidMaskRenderer & 64) != 0)
             {
                 // Do OpenGL40 renderer, if we find it, else we need to add it
                 if (SetRenderer(m_Assembly, 6, true) != true)
@@ -783,7 +783,7 @@ namespace openglex
             worker.ReportProgress(progress, GetStringFromIndex(357));
             progress += inc;
 
-            if ((this.ValidMaskRenderer & 128) != 0)
+            if ((ValidMaskRenderer & 128) != 0)
             {
                 // Do OpenGL41 renderer, if we find it, else we need to add it
                 if (SetRenderer(m_Assembly, 7, true) != true)
@@ -802,7 +802,7 @@ namespace openglex
                 }
             }
 
-            if ((this.ValidMaskRenderer & 256) != 0)
+            if ((ValidMaskRenderer & 256) != 0)
             {
                 // Do OpenGL42 renderer, if we find it, else we need to add it
                 if (SetRenderer(m_Assembly, 8, true) != true)

@@ -20,15 +20,11 @@ using System.CodeDom;
 using System.CodeDom.Compiler;
 using Toolbox;
 using Toolbox.Windows.Forms;
-using Toolbox.Web;
-using Toolbox.Networking;
 using Renderers;
 using ICSharpCode.SharpZipLib.Zip;
-using Amazon.S3.Util;
 using Amazon.S3;
 using Amazon.S3.Model;
 using Amazon;
-using Amazon.S3.Transfer;
 using Microsoft.Win32;    
 
 namespace openglex 

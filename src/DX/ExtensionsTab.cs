@@ -1,4 +1,3 @@
-using libGLVIEW;
 using System.Xml;
 
 namespace openglex.DX
@@ -12,7 +11,7 @@ namespace openglex.DX
 
         public override XmlDocument GetDocument()
         {
-            return _Viewer.mySelectedAdapter.myExtensionsTreeDocument;
+            return _Viewer.mySelectedAdapter.myExtensionsOrFeaturesTreeDocument;
         }
 
     }
@@ -33,7 +32,7 @@ namespace openglex.DX
         /// </summary>
         public override XmlDocument GetDocument()
         {
-            return _Viewer.mySelectedAdapter.myExtensionsTreeDocument;
+            return _Viewer.mySelectedAdapter.myExtensionsOrFeaturesTreeDocument;
         }
 
     }
