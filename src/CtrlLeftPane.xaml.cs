@@ -103,6 +103,28 @@ namespace openglex
         }
 
         /// <summary>
+        /// Handler for selecting the Support tab for View
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void OnSelectSupport(object sender, MouseButtonEventArgs e)
+        {
+            // Switch to the Support tab
+            this.Dispatcher.BeginInvoke(new Action(() =>
+            {
+                if (thisMain != null)
+                {
+                    thisMain.ActiveTabIndex = MainWindow.IndexTabSupport; // TabSupport
+                    // The tab control holds 7 tabs, so the index 8 selects none of them: the Support tab, shown
+                    // unless a scan runs, is selected here.
+                    if (thisMain.CBugReportTab.Visibility == Visibility.Visible)
+                        thisMain.CBugReportTab.IsSelected = true;
+                }
+            }));
+
+        }
+
+        /// <summary>
         /// Handler for Database
         /// </summary>
         /// <param name="sender"></param>

@@ -21,7 +21,19 @@ public class ModelDatabase : INotifyPropertyChanged
   public ModelDatabase(Viewer viewer) { 
     myViewer = viewer; 
   }
-  public string ExportAsString() { return ""; }
+  /// <summary>
+  /// The three lists as text: vendors, renderers, then extensions, one name a line.
+  /// </summary>
+  public string ExportAsString() {
+    string strLine = "";
+    foreach (var v in _Vendors ?? new ObservableCollection<gvVendor>())
+      strLine += v.ToString() + "\r\n";
+    foreach (var r in _Renderers ?? new ObservableCollection<gvRenderer>())
+      strLine += r.ToString() + "\r\n";
+    foreach (var x in _Extensions ?? new ObservableCollection<gvExtension>())
+      strLine += x.ToString() + "\r\n";
+    return strLine;
+  }
 
   private ObservableCollection<gvVendor> _Vendors { get; set; }
   private ObservableCollection<gvRenderer> _Renderers { get; set; }

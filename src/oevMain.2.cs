@@ -297,7 +297,7 @@ namespace openglex
             String s220 = GetString(435);
             String[] in220 = s220.Split(new char[] { '|' });
 
-            String s221 = GetString(435);
+            String s221 = GetString(436);
             String[] in221 = s221.Split(new char[] { '|' });
 
             String s222 = GetString(437);
@@ -401,7 +401,7 @@ namespace openglex
 
             m_PropertyBag.Properties.Add(new PropertySpec(in225[0], typeof(int), "Overlay", in225[1]));
             m_PropertyBag.Properties.Add(new PropertySpec(in235[0], typeof(int), "Hardware", in235[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in241[0], typeof(int), "Hardware", in241[0]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in241[0], typeof(int), "Hardware", in241[1]));
             m_PropertyBag.Properties.Add(new PropertySpec(in239[0], typeof(int), "Bits", in239[1]));
             m_PropertyBag.Properties.Add(new PropertySpec(in226[0], typeof(int), "Overlay", in226[1]));
             m_PropertyBag.Properties.Add(new PropertySpec(in240[0], typeof(int), "Overlay", in240[1]));

@@ -1,0 +1,55 @@
+using Microsoft.Win32;
+
+using System;
+
+namespace nVidia {
+    class Forceware {
+
+
+        private static string GetKey(string value) {
+            try {
+                RegistryKey hklm;
+                hklm = Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\VIDEO", false);
+                // Only this case gives N/A. Every other failure returns null.
+                if (hklm == null)
+                {
+                    return "N/A";
+                }
+
+                int max = 0;
+                int.TryParse(hklm.GetValue("MaxObjectNumber").ToString(), out max);
+
+                // MaxObjectNumber is inclusive, so Video0 through Video{max} are all tried.
+                for (int i = 0; i <= max; i++) {
+                    object regloc = hklm.GetValue(@"\Device\Video" + i.ToString());
+                    if (regloc != null) {
+                        string strref = regloc.ToString();
+                        string regref = @"\Registry\Machine\";
+                        // Strip the \Registry\Machine\ prefix so the path opens under HKLM.
+                        string finalref = strref.Substring(regref.Length);
+                        RegistryKey key = Registry.LocalMachine.OpenSubKey(finalref);
+                        if (key != null)
+                        {
+                            object o = key.GetValue("ProviderName");
+                            if (o != null)
+                            {
+                                if (o.ToString() == "NVIDIA")
+                                {
+                                    // The first NVIDIA device found decides the result. A missing
+                                    // value throws and is caught as null.
+                                    return key.GetValue(value).ToString();
+                                }
+                            }
+                        }
+                    }
+                }
+            } catch (Exception) {
+            }
+            return null;
+        }
+
+        public static string Version {
+            get { return GetKey("DriverVersion"); }
+        }
+    }
+}
