@@ -119,7 +119,14 @@ namespace openglex
            // Empty strings from the vendor table are skipped here rather than passed to
            // Process.Start.
            if (szUrl.Length>1)
-               System.Diagnostics.Process.Start(szUrl);
+           {
+               // Mono runs a URL or a document given to Process.Start as a program, so off Windows the
+               // desktop's opener takes it.
+               if (Environment.OSVersion.Platform == PlatformID.Unix)
+                   System.Diagnostics.Process.Start("xdg-open", "\"" + szUrl + "\"");
+               else
+                   System.Diagnostics.Process.Start(szUrl);
+           }
        }
 
         string GetURL(string szText)
@@ -419,13 +426,15 @@ namespace openglex
             string strError = "";
             for (int i = 0; i < this.m_RendererList.Items.Count; i++)
             {
-                string Filename = GetReportFilename(i);
+                // The list position maps to the context's renderer index, as GetRendererIndex maps the selection.
+                int renderer = (int)m_RendererIndex[i];
+                string Filename = GetReportFilename(renderer);
                 // Renderers whose report file name contains "null" are neither saved nor uploaded.
                 if (!Filename.Contains("null"))   // if not null
                 {
                     // The report is written to disk first, because the upload reads from that file
                     // path. The S3 key is the bare file name.
-                    Win32.oevSaveReport(Filename, i);
+                    Win32.oevSaveReport(Filename, renderer);
                     // Get your AWS credentials from http://aws.amazon.com/account/.
                     string awsAccessKey = System.Configuration.ConfigurationManager.AppSettings["AWSAccessKey"];
                     string awsSecretKey = System.Configuration.ConfigurationManager.AppSettings["AWSSecretKey"];
@@ -753,7 +762,7 @@ namespace openglex
             {
                 Win32.oevSaveReport(openFileDlg.FileName, GetRendererIndex());
                 // After saving, the file is opened with its associated program.
-                System.Diagnostics.Process.Start(openFileDlg.FileName);
+                OpenUrl(openFileDlg.FileName);
             }
        }
 
@@ -787,7 +796,7 @@ namespace openglex
        private void OnGetiPhone(object sender, LinkLabelLinkClickedEventArgs e)
        {
          string url = m_Strings[407] as string;
-         System.Diagnostics.Process.Start(url);
+         OpenUrl(url);
        }
 
        protected override void Dispose(bool disposing)

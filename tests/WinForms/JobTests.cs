@@ -119,7 +119,7 @@ namespace openglex.Tests.WinForms
 
                 ui.Click("m_DbKhronos");
                 string url = oevMain.GetString(383) + Marshal.PtrToStringAnsi(Win32.gvCreateExtensionLinkExt("GL_EXT_bgra", 5));
-                Assert.Equal(url, ui.Opened(url, () => ui.Click("searchToolStripMenuItem")));
+                Assert.Equal(url, ui.Opened(() => ui.Click("searchToolStripMenuItem")));
                 ui.Click("m_CopyToClipboard3");
                 Assert.Equal("GL_EXT_bgra", Clipboard.GetText());
 
@@ -128,7 +128,7 @@ namespace openglex.Tests.WinForms
                 ToolStripItem mark = bookmarks.DropDownItems["GL_EXT_bgra"];
                 Assert.Equal(url, mark.Tag);
                 Assert.False(ui.Get<ToolStripMenuItem>("m_472").Enabled);
-                Assert.Equal(url, ui.Opened(url, () => { mark.PerformClick(); ui.Pump(); }));
+                Assert.Equal(url, ui.Opened(() => { mark.PerformClick(); ui.Pump(); }));
                 ui.Click("m_473");
                 Assert.Equal(3, bookmarks.DropDownItems.Count);
             });
@@ -239,7 +239,7 @@ namespace openglex.Tests.WinForms
                 ToolStripItemCollection alias = ui.Get<ToolStripMenuItem>("toolStripMenuItem1").DropDownItems;
                 Assert.Equal(new[] { "GL_ATI_texture_float", "GL_ARB_texture_float" }, alias.Cast<ToolStripItem>().Select(i => i.Text));
                 string url = oevMain.GetString(109) + Marshal.PtrToStringAnsi(Win32.gvCreateExtensionLinkExt("GL_ARB_texture_float", 0));
-                Assert.Equal(url, ui.Opened(url, () => { alias[1].PerformClick(); ui.Pump(); }));
+                Assert.Equal(url, ui.Opened(() => { alias[1].PerformClick(); ui.Pump(); }));
 
                 ui.Click("m_CopyToClipboard2");
                 Assert.Equal(string.Concat(new[] { vendors, renderers, extensions }.SelectMany(l => l.Items.Cast<object>()).Select(i => i + "\r\n")), Clipboard.GetText());
@@ -276,8 +276,7 @@ namespace openglex.Tests.WinForms
                 ui.Start();
                 string file = Path.Combine(ui.Dir, "saved.xml");
                 ui.Answer(f => SetFileName(f, file));
-                try { ui.Click("saveToolStripMenuItem"); }
-                catch (Win32Exception) { }   // Process.Start of the saved file: Mono here has no shell handler
+                ui.Opened(() => ui.Click("saveToolStripMenuItem"));
                 Assert.True(File.Exists(file));
                 ui.Answer(f => SetFileName(f, file));
                 ui.Click("openToolStripMenuItem");
@@ -304,9 +303,10 @@ namespace openglex.Tests.WinForms
                 ui.Answer("Close");
                 ui.Click("m_156");
                 Assert.Contains("Reports have been uploaded with success.", ui.Dialogs[1]);
-                int contexts = int.Parse(Ui.Sys("count(opengl/context)"));
-                var expected = Enumerable.Range(0, contexts).Where(i => Ui.Sys("count(opengl/context[@index='" + i + "'])") == "1")
-                    .Select(i => Path.GetFileName(Marshal.PtrToStringAnsi(Win32.oevGenerateReport("", i)))).OrderBy(f => f);
+                XmlDocument sys = new XmlDocument();
+                sys.Load(Path.Combine(Ui.Bin, "system.xml"));
+                var expected = sys.SelectNodes("//opengl/context/@index").Cast<XmlNode>()
+                    .Select(i => Path.GetFileName(Marshal.PtrToStringAnsi(Win32.oevGenerateReport("", int.Parse(i.Value))))).OrderBy(f => f);
                 Assert.Equal(expected, Directory.GetFiles(Path.Combine(ui.Dir, "s3", "reports")).Select(Path.GetFileName).OrderBy(f => f));
             });
         }
@@ -344,11 +344,10 @@ namespace openglex.Tests.WinForms
             {
                 ui.Start();
                 string drivers = "http://www.nvidia.com/Download/index.aspx?lang=en-us";
-                Assert.Equal(drivers, ui.Opened(drivers, () => ui.Click("m_417")));
+                Assert.Equal(drivers, ui.Opened(() => ui.Click("m_417")));
                 string directx = "http://www.microsoft.com/downloads/details.aspx?familyid=2da43d38-db71-4c1b-bc6a-9b6652cd92a3&displaylang=en";
-                Assert.Equal(directx, ui.Opened(directx, () => ui.Click("m_415")));
-                oevMain.m_Strings[407] = "https://www.vendor.example/glview/ios/index.html";
-                Assert.Equal("https://www.vendor.example/glview/ios/index.html", ui.Opened("https://www.vendor.example/glview/ios/index.html", () => ui.Click("m_430")));
+                Assert.Equal(directx, ui.Opened(() => ui.Click("m_415")));
+                Assert.Equal(oevMain.m_Strings[407], ui.Opened(() => ui.Click("m_430")));
                 ui.Answer("OK");
                 ui.Click("m_159");
                 Assert.StartsWith("About|", ui.Dialogs.Last());

@@ -212,23 +212,20 @@ namespace openglex.Tests.WinForms
 
         public TabPage Page { get { return Get<TabControl>("m_TabControl").TabPages[0]; } }
 
-        /// <summary>
-        /// The URL act hands to Process.Start. Mono first runs the argument as a path relative to the working folder,
-        /// so a small script put at that path records it; another URL fails with a Win32Exception.
-        /// </summary>
-        public string Opened(string url, Action act)
+        /// <summary>The URL act hands on: xdg-open gives it to $BROWSER, here a script that records it.</summary>
+        public string Opened(Action act)
         {
-            string script = Path.Combine(Dir, url), record = Path.Combine(Dir, "opened.txt");
-            Directory.CreateDirectory(Path.GetDirectoryName(script));
-            File.WriteAllText(script, "#!/bin/sh\necho \"$0\" > '" + record + "'\n");
+            string script = Path.Combine(Dir, "browser.sh"), record = Path.Combine(Dir, "opened.txt");
+            File.WriteAllText(script, "#!/bin/sh\necho \"$1\" > '" + record + "'\n");
             Process.Start("chmod", "+x '" + script + "'").WaitForExit();
             File.Delete(record);
+            Environment.SetEnvironmentVariable("BROWSER", script);
             try { act(); }
-            catch (TargetInvocationException e) when (e.InnerException is Win32Exception) { }
+            finally { Environment.SetEnvironmentVariable("BROWSER", null); }
             for (int i = 0; i < 100 && !File.Exists(record); i++)
-                Thread.Sleep(20);
+                Thread.Sleep(50);
             Thread.Sleep(50);
-            return File.Exists(record) ? File.ReadAllText(record).Trim().Substring(Dir.Length + 1) : null;
+            return File.Exists(record) ? File.ReadAllText(record).Trim() : null;
         }
 
         /// <summary>A value of the machine description in use.</summary>
