@@ -672,7 +672,7 @@ namespace openglex
 			break;
 		case "3I":
 			node.Text = GetString(System.Convert.ToInt32(n.Attributes["text_id"].Value));
-			node.Text = node.Text.Replace("%d","{0}");
+			node.Text = Replace2(node.Text,"%d").Replace("%d","{2}");
 			node.Text = String.Format(node.Text,
 				n.Attributes["value0"].Value,
 				n.Attributes["value1"].Value,

@@ -97,6 +97,7 @@ namespace openglex.Tests.WinForms
                 TreeNode[] nodes = Flatten(tree.Nodes).ToArray();
                 Assert.Equal(int.Parse(Ui.Sys("count(" + Last + "capstree//item)")), nodes.Length);
                 Assert.DoesNotContain(nodes, n => n.Text.Contains("%") || n.Text.Contains("{"));
+                Assert.Contains(nodes, n => n.Text == "Max compute work group count: 2147483647 x 65535 x 65535");
                 ui.Click("collapseAllToolStripMenuItem");
                 Assert.All(tree.Nodes.Cast<TreeNode>(), n => Assert.False(n.IsExpanded));
                 ui.Click("expandAllToolStripMenuItem");
