@@ -257,9 +257,8 @@ namespace openglex
                                     
                 if (a != null)
                 {
-                    // This compares the type of the event args, not of the property, so Enum.Parse
-                    // is reached only if the args object itself is an ACCELERATION.
-                    if (e.GetType() == typeof(ACCELERATION) == true)
+                    // The acceleration property takes the attribute's value as an ACCELERATION.
+                    if (e.Property.Type == typeof(ACCELERATION))
                     {
                         
                         e.Value = Enum.Parse(typeof(ACCELERATION), a.Value, true);

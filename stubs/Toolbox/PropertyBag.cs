@@ -57,6 +57,8 @@ namespace Toolbox.Windows.Forms
 
         public string Name { get { return m_Name; } }
 
+        public Type Type { get { return m_Type; } }
+
         public object Tag { get; set; }
     }
 

@@ -167,6 +167,7 @@ namespace openglex.Tests.WinForms
                 id.Value = 2;
                 object bag = ui.Get<PropertyGrid>("propertyGrid1").SelectedObject;
                 Assert.Equal(Ui.Sys("opengl/pixelformats/p[@id='2']/@samples"), TypeDescriptor.GetProperties(bag)["WGL_SAMPLES_ARB"].GetValue(bag));
+                Assert.Equal(Enum.Parse(typeof(ACCELERATION), Ui.Sys("opengl/pixelformats/p[@id='2']/@acceleration")), TypeDescriptor.GetProperties(bag)["WGL_ACCELERATION_ARB"].GetValue(bag));
             });
         }
 
