@@ -31,7 +31,7 @@ namespace openglex
             this.m_Text.Location = new System.Drawing.Point(12, 12);
             this.m_Text.Name = "m_Text";
             this.m_Text.Size = new System.Drawing.Size(396, 84);
-            this.m_Text.Text = "Your renderer is not in the extensions database yet; it has been added to your copy.\n\n" +
+            this.m_Text.Text = "Your renderer is not in the extensions database yet.\n\n" +
                 "Would you like to submit it anonymously, so that it is added for everyone?";
             // 
             // m_Yes
