@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
@@ -87,7 +86,7 @@ namespace openglex
 
         private void OnOpenLink(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start((sender as LinkLabel).Text);
+            oevMain.OpenUrl((sender as LinkLabel).Text);
         }
     }
 }

@@ -114,7 +114,7 @@ namespace openglex
                Node.Collapse();
        }
 
-       void OpenUrl(string szUrl)
+       internal static void OpenUrl(string szUrl)
        {
            // Empty strings from the vendor table are skipped here rather than passed to
            // Process.Start.

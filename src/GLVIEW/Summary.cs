@@ -64,6 +64,8 @@ namespace GLVIEW
         {
             myViewer = viewer;
             mySelectedSite = Sites[0];
+            // The box shows the viewer's adapter, also the one the end of the scan selects after the box was bound.
+            viewer.SelectedAdapterChanged += (sender, e) => RaisePropertyChanged("mySelectedAdapter");
         }
 
         public IList<gvBaseDevice> myAdapters
@@ -71,7 +73,11 @@ namespace GLVIEW
             get { return myViewer.GetAdapters(myViewer.mySelectedApi); }
         }
 
-        public gvBaseDevice mySelectedAdapter { get; set; }
+        public gvBaseDevice mySelectedAdapter
+        {
+            get { return myViewer.mySelectedAdapter; }
+            set { myViewer.mySelectedAdapter = value; }
+        }
 
         public IList<string> mySites
         {

@@ -381,6 +381,9 @@ namespace GLVIEW
 
         public Api mySelectedApi { get; set; }
 
+        /// <summary>Raised when mySelectedAdapter is set.</summary>
+        public event EventHandler SelectedAdapterChanged;
+
         /// <summary>The adapter shown; it also becomes the one GetGLDevice, GetVkDevice or GetDXDevice returns.</summary>
         public gvBaseDevice mySelectedAdapter
         {
@@ -394,6 +397,7 @@ namespace GLVIEW
                     mySelectedVk = (vkDevice)value;
                 else if (value is dxDevice)
                     mySelectedDX = (dxDevice)value;
+                SelectedAdapterChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 

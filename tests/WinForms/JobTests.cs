@@ -320,10 +320,16 @@ namespace openglex.Tests.WinForms
             {
                 ui.Start();
                 Ui.AppSetting("UpdateFeedUrl", ui.Feed("99.0"));
-                ui.Answer("Close");
-                ui.Click("m_368");
+                LinkLabel download = null;
+                string opened = ui.Opened(() =>
+                {
+                    ui.Answer(f => { download = Ui.All(f).OfType<LinkLabel>().First(l => l.Name == "m_Download"); Ui.ClickLink(download); Ui.ClickButton(f, "Close"); });
+                    ui.Click("m_368");
+                });
                 Assert.StartsWith("Check for update", ui.Dialogs.Last());
                 Assert.Contains("(99.0)", ui.Dialogs.Last());
+                Assert.EndsWith(".exe", opened);
+                Assert.Equal(download.Text, opened);
 
                 Ui.AppSetting("UpdateFeedUrl", ui.Feed(Application.ProductVersion));
                 ui.Answer("OK");

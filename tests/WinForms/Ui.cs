@@ -201,13 +201,18 @@ namespace openglex.Tests.WinForms
         {
             object c = typeof(oevMain).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
             if (c is LinkLabel link)
-                typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                ClickLink(link);
             else if (c is ToolStripItem item)
                 item.PerformClick();
             else
                 ((Button)c).PerformClick();
             Pump();
+        }
+
+        public static void ClickLink(LinkLabel link)
+        {
+            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
         }
 
         public TabPage Page { get { return Get<TabControl>("m_TabControl").TabPages[0]; } }

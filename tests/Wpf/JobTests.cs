@@ -33,6 +33,12 @@ namespace openglex.Tests.Wpf
             Assert.Equal(new[] { "GDI Generic(No Acceleration)", Renderer, Renderer + "(Forward Context 3.0)", Renderer + "(Forward Context 4.0)" },
                          s.Toolbar.myAdapters.Select(a => a.ToString()));
             Assert.Same(s.Toolbar.myAdapters[3], s.Viewer.mySelectedAdapter);
+            // The toolbar's box shows the adapter the end of the scan selected, and hears of each later selection.
+            Assert.Same(s.Viewer.mySelectedAdapter, s.Toolbar.mySelectedAdapter);
+            List<string> raised = new List<string>();
+            s.Toolbar.PropertyChanged += (sender, e) => raised.Add(e.PropertyName);
+            s.Viewer.mySelectedAdapter = s.Toolbar.myAdapters[0];
+            Assert.Equal(new[] { "mySelectedAdapter" }, raised);
             // The tab headers keep their text: string 100 names English.
             Assert.Contains("English", ((gvXmlBridge)s.Viewer).GetString(100, true));
         }

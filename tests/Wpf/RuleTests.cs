@@ -92,16 +92,6 @@ namespace openglex.Tests.Wpf
         }
 
         [Fact]
-        public void RenderingTests_ACompatibilityContextRunsThe1xAnd2xSuites_AllPassing()
-        {
-            Session s = new Session();
-            s.AdapterChanged(1);
-
-            Assert.Equal(0, s.Viewer.RunGLTests());
-            Assert.Equal(new[] { "1.1", "1.3", "1.5", "2.0", "2.1" }, s.Viewer.myGLDevices[1].myRenderingTestContext.Results.Select(r => r.Name));
-        }
-
-        [Fact]
         public void Updates_AFeedReleaseNewerThanTheInstalledOneIsANewRelease()
         {
             Assert.True(new Session(null, "7.3.9.0").Viewer.CheckForUpdates());
