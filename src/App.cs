@@ -60,10 +60,13 @@ public static class BrowserExt {
 			// navigated through here shares it.
 			String userDataFolder = System.IO.Path.Combine(appDataRoaming, GetAssemblyCompany(), "GLview Extensions Viewer","7.2");
 			// CoreWebView2 stays null until EnsureCoreWebView2Async completes with this
-			// environment, so Navigate must come after the await.
-			Microsoft.Web.WebView2.Core.CoreWebView2Environment coreWebViewEnvironement = await Microsoft.Web.WebView2.Core.CoreWebView2Environment.CreateAsync(null, userDataFolder, null);
-			// Ensure CoreWebView2 is initialized or use a specific User Data Folder.
-			await browser.EnsureCoreWebView2Async(coreWebViewEnvironement);
+			// environment, so Navigate must come after the await. A control already bound to an
+			// environment only navigates.
+			if (browser.CoreWebView2 == null) {
+				Microsoft.Web.WebView2.Core.CoreWebView2Environment coreWebViewEnvironement = await Microsoft.Web.WebView2.Core.CoreWebView2Environment.CreateAsync(null, userDataFolder, null);
+				// Ensure CoreWebView2 is initialized or use a specific User Data Folder.
+				await browser.EnsureCoreWebView2Async(coreWebViewEnvironement);
+			}
 			// Webview2 based on Chromiums navigation triggered based on uri.
 			browser.CoreWebView2.Navigate(uri.ToString());
 		} catch (Exception ex) {

@@ -61,10 +61,14 @@ public static class Browser
             // The profile folder sits under the per-user roaming application data folder and stays
             // the same across runs, so browser state persists.
             string userDataFolder = System.IO.Path.Combine(appDataFolder, GetAssemblyCompany(), "GLview Extensions Viewer", "7.2");
-            // A null browser folder makes WebView2 use the installed runtime.
-            var environment = await CoreWebView2Environment.CreateAsync(null, userDataFolder);
-            // CoreWebView2 is null until this completes, so Navigate must come after it.
-            await browser.EnsureCoreWebView2Async(environment);
+            // A null browser folder makes WebView2 use the installed runtime. The control is bound to
+            // an environment once; later calls only navigate.
+            if (browser.CoreWebView2 == null)
+            {
+                var environment = await CoreWebView2Environment.CreateAsync(null, userDataFolder);
+                // CoreWebView2 is null until this completes, so Navigate must come after it.
+                await browser.EnsureCoreWebView2Async(environment);
+            }
             browser.CoreWebView2.Navigate(uri.ToString());
         }
         catch (Exception ex)

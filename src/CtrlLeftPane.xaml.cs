@@ -151,7 +151,7 @@ namespace openglex
             );
 
             // Prepare the database off the UI thread
-            if (thisViewer != null)
+            if (viewer != null)
                 await Task.Run(() => viewer.PrepareDatabase());
 
             // Run the database view
@@ -171,7 +171,7 @@ namespace openglex
         private async void OnSubmitReport(object sender, MouseButtonEventArgs e)
         {
             GLVIEW.Viewer viewer = thisMain?.myViewer;
-            if (thisViewer != null)
+            if (viewer != null)
             {
                 // Submission runs on the thread pool. Afterwards Explorer opens at the common
                 // application data path.

@@ -59,6 +59,7 @@ namespace openglex
                 {
                     _Api = value;
                     RaisePropertyChanged("API");
+                    RaisePropertyChanged("SelectedOs");
                 }
                 Vendors = new ObservableCollection<gvVendor>(Current.Vendors);
                 Renderers = new ObservableCollection<gvRenderer>(Current.Renderers);
@@ -79,7 +80,7 @@ namespace openglex
                     Vendors = new ObservableCollection<gvVendor>(Current.Vendors);
                     Renderers = new ObservableCollection<gvRenderer>(Current.Renderers);
                     Extensions = new ObservableCollection<gvExtension>(Current.Extensions);
-                    RaisePropertyChanged("Filter");
+                    RaisePropertyChanged("SelectedOs");
                 }
             }
         }

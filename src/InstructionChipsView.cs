@@ -47,9 +47,9 @@ namespace openglex
     public override void OnApplyTemplate()
     {
       base.OnApplyTemplate();
-      // Prefers the template's PART_Panel; without one, a new WrapPanel is used.
+      // Prefers the template's PART_Panel; without one, the panel hosted since OnInitialized stays.
       _panel = GetTemplateChild("PART_Panel") as WrapPanel ??
-        new WrapPanel();
+        _panel;
       Rebuild();
     }
 

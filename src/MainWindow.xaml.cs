@@ -95,9 +95,9 @@ namespace openglex
          {
             set
             {
-               // While a scan runs, status text goes to the scan slot and the summary placeholder,
-               // and no change event is raised. Bindings see it through the getter, which returns
-               // the scan slot while IsScanning is true.
+               // While a scan runs, status text goes to the scan slot and the summary placeholder.
+               // Bindings see it through the getter, which returns the scan slot while IsScanning
+               // is true.
                if ( IsScanning )
                {
                   if ( _statusScan != value )
@@ -105,6 +105,7 @@ namespace openglex
                      _statusScan = value;
                      if ( myPlaceholderDataContextSummary != null )
                         myPlaceholderDataContextSummary.m_StatusScan = value;
+                     OnPropertyChanged( "StatusLong" );
                   }
                   return;
                }
@@ -694,13 +695,14 @@ namespace openglex
       {
          try
          {
-            // Any exception from the adapter switch is caught and dropped here, so the caller
-            // continues and the window keeps whatever contexts had been assigned by then.
+            // Any exception from the adapter switch ends the busy state and goes to the status bar,
+            // so the caller continues and the window keeps whatever contexts had been assigned by then.
             OnAdapterChangedUnsafe( newIndex );
          }
          catch ( Exception ex )
          {
-            _ = ex;
+            myDataContextSummary.IsBusy = false;
+            myVm.StatusLong             = $"ERROR: {ex.Message}";
          }
       }
 

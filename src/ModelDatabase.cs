@@ -78,6 +78,7 @@ public class ModelDatabase : INotifyPropertyChanged
       {
         _Api = value;
         RaisePropertyChanged("API");
+        RaisePropertyChanged("SelectedOs");
       }
       Vendors = new ObservableCollection<gvVendor>(Current.Vendors);
       Renderers = new ObservableCollection<gvRenderer>(Current.Renderers);
@@ -90,14 +91,13 @@ public class ModelDatabase : INotifyPropertyChanged
     get { return Current.FilterOperatingSystem; }
     set
     {
-      // The OS filter is stored on the database object, so each API keeps its own. Change
-      // notification goes out as "Filter", not "SelectedOs".
+      // The OS filter is stored on the database object, so each API keeps its own.
       if (Current.FilterOperatingSystem != value) {
         Current.FilterOperatingSystem = value;
         Vendors = new ObservableCollection<gvVendor>(Current.Vendors);
         Renderers = new ObservableCollection<gvRenderer>(Current.Renderers);
         Extensions = new ObservableCollection<gvExtension>(Current.Extensions);
-        RaisePropertyChanged("Filter");
+        RaisePropertyChanged("SelectedOs");
       }
     }
   }

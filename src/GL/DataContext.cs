@@ -77,6 +77,7 @@ namespace openglex.GL
         {
             _report = new ReportTab(viewer);
             _pixelformats = new PixelFormatTab(viewer);
+            _compliance = new ComplianceTab(viewer);
             _extensions = new ExtensionsTab(viewer);
 
             RaisePropertyChanged("PixelFormats");

@@ -199,11 +199,15 @@ namespace openglex.Tests.Wpf
         public void Job11_AdapterChange_RebuildsTheTabsAndSetsTheLeftPaneFromTheDriverStatus()
         {
             Session s = new Session();
+            GL.DataContext before = s.GL;
 
             s.AdapterChanged(1);
             Assert.Equal(Renderer, s.Viewer.mySelectedAdapter.ToString());
             Assert.Contains("GL_ARB_compatibility", Leaves(s.GL.Extensions.Items));
             Assert.Equal("Core version: 4.6.0 NVIDIA 536.23", s.GL.Compliance.Items[0].Nodes[0].Text);
+            // MainWindow.OnAdapterChangedUnsafe ends with the viewer-based refresh of its GL.DataContext.
+            before.RaisePropertyChanged(s.Viewer);
+            Assert.Equal("Core version: 4.6.0 NVIDIA 536.23", before.Compliance.Items[0].Nodes[0].Text);
             // The renderer is in src/extensions.xml: nothing new to submit.
             Assert.Equal(0, s.Summary.DriversStatus);
             Assert.False(s.LeftPane.CanSubmit);
