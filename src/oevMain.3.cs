@@ -266,8 +266,9 @@ namespace openglex
         {
             FillDatabase(3);
 
-            // Entry 0 has no ext node behind it, so the alias menu is only cleared.
-            if (m_DbExtensions.SelectedIndex == 0)
+            // Entry 0 has no ext node behind it, and with nothing selected there is no entry, so the
+            // alias menu is only cleared.
+            if (m_DbExtensions.SelectedIndex <= 0)
             {
                 toolStripMenuItem1.DropDownItems.Clear();
             }
@@ -587,9 +588,10 @@ namespace openglex
 
             fbFormat.InnerText = m_Tests.fbFormat.ToString();
 
-            // The display mode element stays empty when the device has no modes. The selected
-            // index maps into DisplayToArray, which must stay parallel to m_DisplayListTest.Items.
-            if (m_DisplayListTest.Items.Count > 0) displayMode.InnerText = DisplayToArray[m_DisplayListTest.SelectedIndex].ToString();
+            // The display mode element stays empty when no mode is selected, as on a device with no
+            // modes. The selected index maps into DisplayToArray, which must stay parallel to
+            // m_DisplayListTest.Items.
+            if (m_DisplayListTest.SelectedIndex >= 0) displayMode.InnerText = DisplayToArray[m_DisplayListTest.SelectedIndex].ToString();
 
             // Scene values are sent as 0 to 3 in this fixed order. A TEST_SCENE value not listed
             // here leaves the scene element empty.
@@ -651,7 +653,7 @@ namespace openglex
             }
 
             oevReportTest reportTest = new oevReportTest(GetRendererIndex());
-            reportTest.Config = ((System.Windows.Forms.ToolStripComboBox)m_RendererList).SelectedItem.ToString() + "\n" + m_Processor.Text + "\n" + m_DisplayListTest.SelectedItem.ToString() + "\n";
+            reportTest.Config = ((System.Windows.Forms.ToolStripComboBox)m_RendererList).SelectedItem.ToString() + "\n" + m_Processor.Text + "\n" + System.Convert.ToString(m_DisplayListTest.SelectedItem) + "\n";
             reportTest.ShowDialog();
         }
 

@@ -201,6 +201,7 @@ namespace openglex
                 default: str = m_Assembly.GetManifestResourceStream("openglex.Resources.opengl11.png"); break;
             }
             System.Drawing.Bitmap pBitmap = new System.Drawing.Bitmap(str);
+            if (pictureBox2.Image != null) pictureBox2.Image.Dispose();
             pictureBox2.Image = pBitmap;
         }
 
@@ -501,13 +502,16 @@ namespace openglex
             {
             DialogResult result = cTaskDialog.ShowTaskDialogBox( "Submitting OpenGL report.", "Submitting OpenGL report.",
                 "The content of extensions will be submitted anonymously to a server.", "No email or user information will be transfered.", "", "Do not ask again", "", "Submit|Cancel", eTaskDialogButtons.None, eSysIcons.Information, eSysIcons.Question);
+            // The "Do not ask again" state is stored whichever button was pressed, before the
+            // result box of SubmitByCloud replaces it. Once RemindPrivacy is true, this handler
+            // submits without asking.
+            RemindPrivacy = cTaskDialog.VerificationChecked;
             if (result == System.Windows.Forms.DialogResult.OK)
                 if (cTaskDialog.CommandButtonResult == 0)
                     SubmitByCloud();
-            // The "Do not ask again" state is stored whichever button was pressed. Once
-            // RemindPrivacy is true, this handler does nothing, so no report is submitted from it.
-            RemindPrivacy = cTaskDialog.VerificationChecked;
             }
+            else
+                SubmitByCloud();
         }
 
         public static string Replace2(string str, string strDuplicated)

@@ -11,8 +11,7 @@ namespace Intel {
 
         private static string GetKey(string value) {
             try {
-                RegistryKey hklm;
-                hklm = Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\VIDEO", false);
+                using RegistryKey hklm = Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\VIDEO", false);
                 if (hklm == null)
                 {
                     return "N/A";
@@ -31,7 +30,7 @@ namespace Intel {
                         // \Registry\Machine\ prefix leaves a path relative to HKLM. An entry
                         // shorter than the prefix throws, which ends in null.
                         string finalref = strref.Substring(regref.Length);
-                        RegistryKey key = Registry.LocalMachine.OpenSubKey(finalref);
+                        using RegistryKey key = Registry.LocalMachine.OpenSubKey(finalref);
                         if (key != null)
                         {
                             object o = key.GetValue("ProviderName");

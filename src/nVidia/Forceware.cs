@@ -8,8 +8,7 @@ namespace nVidia {
 
         private static string GetKey(string value) {
             try {
-                RegistryKey hklm;
-                hklm = Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\VIDEO", false);
+                using RegistryKey hklm = Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\VIDEO", false);
                 // Only this case gives N/A. Every other failure returns null.
                 if (hklm == null)
                 {
@@ -27,7 +26,7 @@ namespace nVidia {
                         string regref = @"\Registry\Machine\";
                         // Strip the \Registry\Machine\ prefix so the path opens under HKLM.
                         string finalref = strref.Substring(regref.Length);
-                        RegistryKey key = Registry.LocalMachine.OpenSubKey(finalref);
+                        using RegistryKey key = Registry.LocalMachine.OpenSubKey(finalref);
                         if (key != null)
                         {
                             object o = key.GetValue("ProviderName");

@@ -167,6 +167,7 @@ namespace openglex.Tests.WinForms
                 id.Value = 2;
                 object bag = ui.Get<PropertyGrid>("propertyGrid1").SelectedObject;
                 Assert.Equal(Ui.Sys("opengl/pixelformats/p[@id='2']/@samples"), TypeDescriptor.GetProperties(bag)["WGL_SAMPLES_ARB"].GetValue(bag));
+                Assert.Equal(Ui.Sys("opengl/pixelformats/p[@id='2']/@color_bits"), TypeDescriptor.GetProperties(bag)["WGL_COLOR_BITS_ARB"].GetValue(bag));
                 Assert.Equal(Enum.Parse(typeof(ACCELERATION), Ui.Sys("opengl/pixelformats/p[@id='2']/@acceleration")), TypeDescriptor.GetProperties(bag)["WGL_ACCELERATION_ARB"].GetValue(bag));
             });
         }
@@ -211,6 +212,18 @@ namespace openglex.Tests.WinForms
                 ui.Click("m_270");
                 Assert.DoesNotContain(ui.Dialogs, d => d.StartsWith("Rendering tests.") && ui.Dialogs.IndexOf(d) > 0);
             });
+
+            // The first monitor of system2.xml lists no display modes.
+            Ui.Run(ui =>
+            {
+                ui.Answer("No");
+                ui.Start();
+                ui.Click("m_270");
+                Assert.Empty(ui.Get<ComboBox>("m_DisplayListTest").Items);
+                ui.Answer(f => f.Close());
+                ui.Click("m_PlayWav");
+                Assert.StartsWith("Rendering test results|", ui.Dialogs.Last());
+            }, "system2.xml");
         }
 
         [Fact]
@@ -245,6 +258,9 @@ namespace openglex.Tests.WinForms
 
                 ui.Click("m_CopyToClipboard2");
                 Assert.Equal(string.Concat(new[] { vendors, renderers, extensions }.SelectMany(l => l.Items.Cast<object>()).Select(i => i + "\r\n")), Clipboard.GetText());
+
+                extensions.SetSelected(ext, false);
+                Assert.Empty(alias);
             });
         }
 
@@ -301,7 +317,7 @@ namespace openglex.Tests.WinForms
             Ui.Run(ui =>
             {
                 ui.Start();
-                ui.Answer("Submit");
+                ui.Answer(f => { Ui.All(f).OfType<CheckBox>().Single().Checked = true; Ui.ClickButton(f, "Submit"); });
                 ui.Answer("Close");
                 ui.Click("m_156");
                 Assert.Contains("Reports have been uploaded with success.", ui.Dialogs[1]);
@@ -309,6 +325,13 @@ namespace openglex.Tests.WinForms
                 sys.Load(Path.Combine(Ui.Bin, "system.xml"));
                 var expected = sys.SelectNodes("//opengl/context/@index").Cast<XmlNode>()
                     .Select(i => Path.GetFileName(Marshal.PtrToStringAnsi(Win32.oevGenerateReport("", int.Parse(i.Value))))).OrderBy(f => f);
+                Assert.Equal(expected, Directory.GetFiles(Path.Combine(ui.Dir, "s3", "reports")).Select(Path.GetFileName).OrderBy(f => f));
+
+                // "Do not ask again": the next click submits without asking.
+                Directory.Delete(Path.Combine(ui.Dir, "s3"), true);
+                ui.Answer("Close");
+                ui.Click("m_156");
+                Assert.Equal(3, ui.Dialogs.Count);
                 Assert.Equal(expected, Directory.GetFiles(Path.Combine(ui.Dir, "s3", "reports")).Select(Path.GetFileName).OrderBy(f => f));
             });
         }
