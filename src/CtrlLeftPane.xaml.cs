@@ -34,7 +34,7 @@ namespace openglex
                 // Tab indices: 0 Home, 1 OpenGL, 2 Vulkan, 3 DirectX, 4 CPU, 5 database. They must
                 // match the tab order in MainWindow.
                 if (thisMain != null)
-                    thisMain.ActiveTabIndex = 0; // TabBatch
+                    thisMain.ActiveTabIndex = MainWindow.IndexTabSummary;
             }));
         }
 
@@ -49,7 +49,7 @@ namespace openglex
             this.Dispatcher.BeginInvoke(new Action(() =>
             {
                 if (thisMain != null)
-                    thisMain.ActiveTabIndex = 1; // TabGL
+                    thisMain.ActiveTabIndex = MainWindow.IndexTabGL;
             }));
 
         }
@@ -65,7 +65,7 @@ namespace openglex
             this.Dispatcher.BeginInvoke(new Action(() =>
             {
                 if (thisMain != null)
-                    thisMain.ActiveTabIndex = 3; // TabDX
+                    thisMain.ActiveTabIndex = MainWindow.IndexTabDx;
             }));
 
         }
@@ -81,7 +81,7 @@ namespace openglex
             this.Dispatcher.BeginInvoke(new Action(() =>
             {
                 if (thisMain != null)
-                    thisMain.ActiveTabIndex = 2; // tabVulkan
+                    thisMain.ActiveTabIndex = MainWindow.IndexTabVk;
             }));
 
         }
@@ -97,7 +97,7 @@ namespace openglex
             this.Dispatcher.BeginInvoke(new Action(() =>
             {
                 if (thisMain != null)
-                    thisMain.ActiveTabIndex = 4; // TabCPU
+                    thisMain.ActiveTabIndex = MainWindow.IndexTabCpu;
             }));
 
         }
@@ -114,7 +114,7 @@ namespace openglex
             {
                 if (thisMain != null)
                 {
-                    thisMain.ActiveTabIndex = MainWindow.IndexTabSupport; // TabSupport
+                    thisMain.ActiveTabIndex = MainWindow.IndexTabSupport;
                     // The tab control holds 7 tabs, so the index 8 selects none of them: the Support tab, shown
                     // unless a scan runs, is selected here.
                     if (thisMain.CBugReportTab.Visibility == Visibility.Visible)
@@ -144,7 +144,7 @@ namespace openglex
                     {
                         // Task.Run only queues this work to the dispatcher. The awaited task
                         // finishes when the work is queued, not when the tab has switched.
-                        main.ActiveTabIndex = 5;           // tabCCDatabase
+                        main.ActiveTabIndex = MainWindow.IndexTabDb;
                         main.CCDatabaseTab.IsBusy = true;
                     }
                 }))

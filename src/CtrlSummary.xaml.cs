@@ -49,7 +49,7 @@ namespace openglex
             this.Dispatcher.BeginInvoke(new Action(() =>
             {
                 if (thisMain != null)
-                    thisMain.ActiveTabIndex = 1; // ATab_GL
+                    thisMain.ActiveTabIndex = MainWindow.IndexTabGL;
 
             }));
         }
@@ -66,7 +66,7 @@ namespace openglex
             {
 
                 if (thisMain != null)
-                    thisMain.ActiveTabIndex = 4; // ATab_CPU
+                    thisMain.ActiveTabIndex = MainWindow.IndexTabCpu;
 
             }));
         }
@@ -82,7 +82,7 @@ namespace openglex
             this.Dispatcher.BeginInvoke(new Action(() =>
             {
                 if (thisMain != null)
-                    thisMain.ActiveTabIndex = 2; // ATab_VK
+                    thisMain.ActiveTabIndex = MainWindow.IndexTabVk;
 
             }));
         }
@@ -98,7 +98,7 @@ namespace openglex
             this.Dispatcher.BeginInvoke(new Action(() =>
             {
                 if (thisMain != null)
-                    thisMain.ActiveTabIndex = 3; // ATab_DX
+                    thisMain.ActiveTabIndex = MainWindow.IndexTabDx;
 
             }));
         }

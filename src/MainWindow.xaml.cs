@@ -584,8 +584,8 @@ namespace openglex
       private async void OnSelectDb( object sender, MouseButtonEventArgs e )
       {
          // The tab switch is only queued, so it may run after the database preparation has
-         // started. Index 5 is IndexTabDb, and the switch is ignored while scanning.
-         await Task.Run( () => Dispatcher.BeginInvoke( new Action( () => ActiveTabIndex = 5 ) ) );
+         // started. The switch is ignored while scanning.
+         await Task.Run( () => Dispatcher.BeginInvoke( new Action( () => ActiveTabIndex = IndexTabDb ) ) );
 
          await Task.Run( () => myViewer.PrepareDatabase() );
          await Task.Run( () => myDatabaseModel.RaisePropertyChanged( "IsBusy" ) );

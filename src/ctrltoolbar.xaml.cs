@@ -20,7 +20,7 @@ public partial class CtrlToolbar : UserControl
   {
     // Queues the tab switch on the dispatcher instead of setting it inside the click handler.
     Dispatcher.BeginInvoke(new Action(() => 
-      thisMain.ActiveTabIndex = 0) 
+      thisMain.ActiveTabIndex = MainWindow.IndexTabSummary) 
     );
   }
 
