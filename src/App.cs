@@ -53,9 +53,7 @@ public static class BrowserExt {
 	private static async System.Threading.Tasks.Task NavigateInternalAsync(Microsoft.Web.WebView2.Wpf.WebView2 browser, Uri uri) {
 		try {
 			// Ensure the path is correctly specified within the user's AppData directory
-			String userName = Environment.UserName; // Gets the current user's name
 			String appDataRoaming = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData); // Path to Roaming AppData
-			String assemblyVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(); // Gets the executing assembly version
 			// WebView2 keeps its profile, cache and cookies in this folder, and every control
 			// navigated through here shares it.
 			String userDataFolder = System.IO.Path.Combine(appDataRoaming, GetAssemblyCompany(), "GLview Extensions Viewer","7.2");

@@ -45,8 +45,8 @@ public static class Browser
         var attributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyCompanyAttribute), false);
         if (attributes.Length > 0)
         {
-            var titleAttribute = (AssemblyCompanyAttribute)attributes[0];
-            return titleAttribute.Company;
+            var companyAttribute = (AssemblyCompanyAttribute)attributes[0];
+            return companyAttribute.Company;
         }
         return string.Empty;
     }
@@ -55,9 +55,7 @@ public static class Browser
     {
         try
         {
-            _ = System.Environment.UserName;
             string appDataFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-            string appVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             // The profile folder sits under the per-user roaming application data folder and stays
             // the same across runs, so browser state persists.
             string userDataFolder = System.IO.Path.Combine(appDataFolder, GetAssemblyCompany(), "GLview Extensions Viewer", "7.2");

@@ -65,7 +65,7 @@ namespace openglex
                     SearchPattern = vm.SearchPattern;
 
                 // Listen for VM changes
-                (vm as System.ComponentModel.INotifyPropertyChanged).PropertyChanged += Vm_PropertyChanged;
+                vm.PropertyChanged += Vm_PropertyChanged;
             }
         }
 

@@ -269,7 +269,7 @@ namespace openglex
         }
 
         /// <summary>
-        /// Handler for GetMAOSVersion
+        /// Handler for GetmacOSVersion
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -287,9 +287,9 @@ namespace openglex
         {
             if (string.IsNullOrEmpty(path)) return;
             // the /select switch opens Explorer with that file highlighted
-            var psi = $"/select, \"{path}\"";
+            var args = $"/select, \"{path}\"";
             // Produces, for a path of C:\a, the argument: /select, "C:\a"
-            Process.Start("explorer.exe", psi);
+            Process.Start("explorer.exe", args);
         }
         public CtrlLeftPane()
         {

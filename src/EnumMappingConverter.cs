@@ -36,9 +36,8 @@ namespace openglex
       object value, Type targetType, object parameter, CultureInfo culture)
       {
       if (value == null) return null;
-      var inputString = value.ToString();
       // Has no numeric fallback: an unknown name throws here.
-      return Enum.Parse(targetType, inputString, true);
+      return Enum.Parse(targetType, value.ToString(), true);
       }
     }
 

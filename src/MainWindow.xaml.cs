@@ -425,7 +425,7 @@ namespace openglex
       private void OnPlatformLoaded( bool busy )
       {
          Application.Current.Dispatcher.Invoke( () => {
-                                                   m_Cpuid.DataContext = myViewer.m_CpuiZ;
+                                                   m_Cpuid.DataContext = myViewer.myCpuInfo;
 
                                                    myDataContextSummary.IsBusy = busy;
 
@@ -688,7 +688,7 @@ namespace openglex
             Filter = "XML document (*.XML)|*.xml|All files (*.*)|*.*", RestoreDirectory = true
          };
 
-         var result = openFile.ShowDialog();
+         openFile.ShowDialog();
       }
 
       public void OnAdapterChanged( int newIndex )
@@ -769,16 +769,16 @@ namespace openglex
          // selected.
          if ( myViewer.myGLDevices.Count > 0 )
          {
-            myGLRenderingTab.DataContext = ( ( glDevice )myViewer.myGLDevices[ 0 ] ).myRenderingTestContext;
+            myGLRenderingTab.DataContext = myViewer.myGLDevices[ 0 ].myRenderingTestContext;
          }
 
          if ( myViewer.myVKDevices.Count > 0 )
          {
-            myVkRenderingTab.DataContext = ( ( vkDevice )myViewer.myVKDevices[ 0 ] ).myRenderingTestContext;
+            myVkRenderingTab.DataContext = myViewer.myVKDevices[ 0 ].myRenderingTestContext;
          }
 
          myGLComponentPixelFormats.DataContext = myGLDataContext.PixelFormats;
-         mySearchedItems.DataContext = myGLDataContext.Compliance;
+         myGLComponentCompliance.DataContext = myGLDataContext.Compliance;
 
          myGLComponentExtensions.SetContext(myGLDataContext.Extensions);
          myVkComponentExtensions.SetContext(myVkDataContext.Features);
@@ -925,7 +925,7 @@ namespace openglex
             {
                if ( Owner.myGLDevices.Count > 0 )
                {
-                  return ( ( glDevice )Owner.myGLDevices[ 0 ] ).myPixelFormats;
+                  return Owner.myGLDevices[ 0 ].myPixelFormats;
                }
 
                // Without a GL device, each read returns a new empty collection.

@@ -59,7 +59,7 @@ public class ModelDatabase : INotifyPropertyChanged
   /// Any API value other than "GL" selects the Vulkan database.
   /// </summary>
   private gvDatabase Current =>
-    _Api == "GL" ? myViewer.myGLDb as gvDatabase : myViewer.myVKDb as gvDatabase;
+    _Api == "GL" ? myViewer.myGLDb : myViewer.myVKDb;
 
   public string API
   {

@@ -28,7 +28,7 @@ namespace openglex {
 		/// cannot start a parallel run. The finally block restores the flag and IsEnabled on every
 		/// path.
 		/// </summary>
-		private async void OnStartGLRenderingTest(Object sender,RoutedEventArgs e) {
+		private async void OnStartRenderingTest(Object sender,RoutedEventArgs e) {
 			if (benchmarkRunning)
 				return;
 			// If the control is not hosted in a MainWindow, nothing runs and the flag is left
@@ -122,13 +122,13 @@ namespace openglex {
 		/// Unsubscribing from the old context first keeps a replaced tree from still writing into
 		/// this control.
 		/// </summary>
-		private void CtrlExtensions_DataContextChanged(Object sender,DependencyPropertyChangedEventArgs e) {
+		private void CtrlCompliance_DataContextChanged(Object sender,DependencyPropertyChangedEventArgs e) {
 			if (e.OldValue is INotifyPropertyChanged oldVm)
 				oldVm.PropertyChanged -= Vm_PropertyChanged;
 			if (e.NewValue is gvDataTree vm) {
 				if (!Equals(SearchPattern,vm.SearchPattern))
 					SearchPattern = vm.SearchPattern;
-				(vm as INotifyPropertyChanged).PropertyChanged += Vm_PropertyChanged;
+				vm.PropertyChanged += Vm_PropertyChanged;
 			}
 		}
 		private void Vm_PropertyChanged(Object? sender,PropertyChangedEventArgs e) {

@@ -106,7 +106,7 @@ namespace GLVIEW
         private vkDevice mySelectedVk;
         private dxDevice mySelectedDX;
 
-        /// <summary>The CPU facts of the scan, by CpuInfo property name (m_CpuiZ is made from them).</summary>
+        /// <summary>The CPU facts of the scan, by CpuInfo property name (myCpuInfo is made from them).</summary>
         internal readonly Dictionary<string, string> myCpuFacts = new Dictionary<string, string>();
 
         public Viewer(ViewController controller, string exePath, string commonAppDataPath, string fileVersion)
@@ -126,7 +126,7 @@ namespace GLVIEW
         public string FileVersion { get; private set; }
 
         /// <summary>The openglex.CpuInfo of the scan (a WPF-bound object), null until the scan made it.</summary>
-        public object m_CpuiZ { get; private set; }
+        public object myCpuInfo { get; private set; }
 
         internal ViewController Controller
         {
@@ -296,7 +296,7 @@ namespace GLVIEW
                 myController.ReportProgress(80, myCpuFacts["Name"]);
                 try
                 {
-                    m_CpuiZ = CreateCpuInfo();
+                    myCpuInfo = CreateCpuInfo();
                 }
                 catch (Exception ex)
                 {
