@@ -307,9 +307,9 @@ namespace openglex
                 case "MULT": e.Value = m_Tests.multisample; break;
                 case "ANIS": e.Value = m_Tests.anisotropy; break;
                 case "TLOD": e.Value = m_Tests.textureLod; break;
-                // Bit 32 is the fog flag and bit 8 is the NVIDIA flag, as the trailing comments
-                // name them. The get and set switches must use the same bit for each tag.
-                case "FFOG": e.Value = (m_Tests.option & 32) != 0; break;		//WGLDIAG_OPTION_FOG
+                // Bit 8 is the NVIDIA flag, as the trailing comments name it. The get and set
+                // switches must use the same bit for each tag.
+                case "FFOG": e.Value = (m_Tests.option & WGLDIAG_OPTION_FOG) != 0; break;
                 case "NVID": e.Value = (m_Tests.option & 8) != 0; break;		//WGLDIAG_OPTION_NVIDIA1
                 case "VSYNC": e.Value = (m_Tests.option & WGLDIAG_OPTION_VSYNC) != 0; break;
                 case "CLIP": e.Value = (m_Tests.option & WGLDIAG_OPTION_CLIP_PLANE) != 0; break;
@@ -334,7 +334,7 @@ namespace openglex
                 case "MULT": m_Tests.multisample = Int32.Parse((e.Value as string)); break;
                 case "ANIS": m_Tests.anisotropy = Int32.Parse((e.Value as string)); break;
                 case "TLOD": m_Tests.textureLod = Int32.Parse((e.Value as string)); break;
-                case "FFOG": if ((bool)e.Value) m_Tests.option |= 32; else m_Tests.option &= ~32; break;		//WGLDIAG_OPTION_FOG
+                case "FFOG": if ((bool)e.Value) m_Tests.option |= WGLDIAG_OPTION_FOG; else m_Tests.option &= ~WGLDIAG_OPTION_FOG; break;
                 case "VSYNC": if ((bool)e.Value) m_Tests.option |= WGLDIAG_OPTION_VSYNC; else m_Tests.option &= ~WGLDIAG_OPTION_VSYNC; break;
                 case "NVID": if ((bool)e.Value) m_Tests.option |= 8;	else m_Tests.option &= ~8; break;			//WGLDIAG_OPTION_NVIDIA1
                 case "CLIP": if ((bool)e.Value) m_Tests.option |= WGLDIAG_OPTION_CLIP_PLANE; else m_Tests.option &= ~WGLDIAG_OPTION_CLIP_PLANE; break;

@@ -136,16 +136,15 @@ namespace openglex
             {
 			    int[] Urls ={109,110,111,112,137,383};
 
-			    int iDb=0; // default database is OpenGL.org
+			    int iDb=GV_DB_SGI; // default database is OpenGL.org
 
 			    // These are plain ifs, so the last checked box wins. OnChooseDatabase normally
-			    // leaves just one checked. The iDb values are positions in Urls, which is why
-			    // Google is 3 and Apple is 4.
-			    if (m_DbNvidia.Checked)		iDb=1;
-			    if (m_DbDelphi3D.Checked)	iDb=2;
-			    if (m_DbApple.Checked)	iDb=4;
-			    if (m_DbGoogle.Checked)	iDb=3;
-			    if (m_DbKhronos.Checked)	iDb=5;
+			    // leaves just one checked. The iDb values are positions in Urls.
+			    if (m_DbNvidia.Checked)		iDb=GV_DB_NVIDIA;
+			    if (m_DbDelphi3D.Checked)	iDb=GV_DB_DELPHI3D;
+			    if (m_DbApple.Checked)	iDb=GV_DB_APPLE;
+			    if (m_DbGoogle.Checked)	iDb=GV_DB_GOOGLE;
+			    if (m_DbKhronos.Checked)	iDb=GV_DB_KHRONOS;
 
 			    string Extension = CreateExtensionLinkExt(szText,iDb);
                 return GetString(Urls[iDb]) + Extension;

@@ -626,7 +626,7 @@ namespace openglex
     
             // Each bit of ValidMaskRenderer enables one renderer index: bit 1 is 0, bit 2 is 1, up
             // to bit 256, which is 8.
-            if ((ValidMaskRenderer & 1) != 0)
+            if ((ValidMaskRenderer & RENDERER_GDI) != 0)
             {
                 if (SetRenderer(m_Assembly, 0, true) == false)
                 {
@@ -651,7 +651,7 @@ namespace openglex
             SetRenderer(m_Assembly, 1, true);
             
             // Do Software renderer, if we find it, else we need to add it
-            if ((ValidMaskRenderer & 2) != 0)
+            if ((ValidMaskRenderer & RENDERER_2_0) != 0)
             {
                 if (SetRenderer(m_Assembly, 1, true) != true)
                 {
@@ -672,7 +672,7 @@ namespace openglex
             worker.ReportProgress(progress, GetStringFromIndex(357));
             progress += inc;
 
-            if ((ValidMaskRenderer & 4) != 0)
+            if ((ValidMaskRenderer & RENDERER_3_0) != 0)
             {
                 // Do OpenGL30 renderer, if we find it, else we need to add it
                 if (SetRenderer(m_Assembly, 2, true) != true)
@@ -694,7 +694,7 @@ namespace openglex
             worker.ReportProgress(progress, GetStringFromIndex(357));
             progress += inc;
 
-            if ((ValidMaskRenderer & 8) != 0)
+            if ((ValidMaskRenderer & RENDERER_3_1) != 0)
             {
                 // Do OpenGL31 renderer, if we find it, else we need to add it
                 if (SetRenderer(m_Assembly, 3, true) != true)
@@ -716,7 +716,7 @@ namespace openglex
             worker.ReportProgress(progress, GetStringFromIndex(357));
             progress += inc;
 
-            if ((ValidMaskRenderer & 16) != 0)
+            if ((ValidMaskRenderer & RENDERER_3_2) != 0)
             {
                 // Do OpenGL32 renderer, if we find it, else we need to add it
                 if (SetRenderer(m_Assembly, 4, true) != true)
@@ -738,7 +738,7 @@ namespace openglex
             worker.ReportProgress(progress, GetStringFromIndex(357));
             progress += inc;
 
-            if ((ValidMaskRenderer & 32) != 0)
+            if ((ValidMaskRenderer & RENDERER_3_3) != 0)
             {
                 // Do OpenGL33 renderer, if we find it, else we need to add it
                 if (SetRenderer(m_Assembly, 5, true) != true)
@@ -760,7 +760,7 @@ namespace openglex
             worker.ReportProgress(progress, GetStringFromIndex(357));
             progress += inc;
 
-            if ((ValidMaskRenderer & 64) != 0)
+            if ((ValidMaskRenderer & RENDERER_4_0) != 0)
             {
                 // Do OpenGL40 renderer, if we find it, else we need to add it
                 if (SetRenderer(m_Assembly, 6, true) != true)
@@ -782,7 +782,7 @@ namespace openglex
             worker.ReportProgress(progress, GetStringFromIndex(357));
             progress += inc;
 
-            if ((ValidMaskRenderer & 128) != 0)
+            if ((ValidMaskRenderer & RENDERER_4_1) != 0)
             {
                 // Do OpenGL41 renderer, if we find it, else we need to add it
                 if (SetRenderer(m_Assembly, 7, true) != true)
@@ -801,7 +801,7 @@ namespace openglex
                 }
             }
 
-            if ((ValidMaskRenderer & 256) != 0)
+            if ((ValidMaskRenderer & RENDERER_4_2) != 0)
             {
                 // Do OpenGL42 renderer, if we find it, else we need to add it
                 if (SetRenderer(m_Assembly, 8, true) != true)
