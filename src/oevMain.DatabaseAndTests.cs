@@ -493,17 +493,17 @@ namespace openglex
 			OnChangeDeviceTest();
         }
  
-        //////////////////////
-        // Splash Accessors //
-        //////////////////////
+        ////////////////////////
+        // Reminder Accessors //
+        ////////////////////////
 
-        private bool RemindForwardContext
+        private bool DoNotRemindRenderingContext
         {
             get { return openglex.Properties.Settings.Default.DoNotRemindRenderingContext; }
             set { openglex.Properties.Settings.Default.DoNotRemindRenderingContext = value; }
         }
 
-        private bool RemindPrivacy
+        private bool DoNotRemindPrivacy
         {
             get { return openglex.Properties.Settings.Default.DoNotRemindPrivacy; }
             set { openglex.Properties.Settings.Default.DoNotRemindPrivacy = value; }
@@ -512,10 +512,10 @@ namespace openglex
         private void OnRenderTest(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // If we have more than one possible renderer : ask to select the renderer.
-            if (((System.Windows.Forms.ToolStripComboBox)m_RendererList).Items.Count > 2 && !RemindForwardContext)
+            if (m_RendererList.Items.Count > 2 && !DoNotRemindRenderingContext)
             {
                 string args = "";
-                foreach (string s in ((System.Windows.Forms.ToolStripComboBox)m_RendererList).Items)
+                foreach (string s in m_RendererList.Items)
                 {
                     args += s + "|";
                 }
@@ -525,8 +525,8 @@ namespace openglex
                 cTaskDialog.ShowTaskDialogBox("Rendering tests.", "Choosing OpenGL context.", "Select your OpenGL context in order to use pre-OpenGL 3.0 tests.", 
                     "Some rendering tests will be not available in some OpenGL contexts.", "", "Do not ask again", "", args, eTaskDialogButtons.OK, eSysIcons.Information, eSysIcons.Warning);
 
-                ((System.Windows.Forms.ToolStripComboBox)m_RendererList).SelectedIndex = cTaskDialog.CommandButtonResult;
-                RemindForwardContext = cTaskDialog.VerificationChecked;
+                m_RendererList.SelectedIndex = cTaskDialog.CommandButtonResult;
+                DoNotRemindRenderingContext = cTaskDialog.VerificationChecked;
             }
 
             // Flash back to page 3
@@ -640,7 +640,7 @@ namespace openglex
             Win32.gvReportSetLogFile();
 
             // Rendering test is done in the executable's working dir.
-            Directory.SetCurrentDirectory(ExecutablePath);
+            Directory.SetCurrentDirectory(StartupDirectory);
 
             // Start rendering test
             Win32.oevRunRenderingTests(doc.InnerXml);
@@ -653,7 +653,7 @@ namespace openglex
             }
 
             oevReportTest reportTest = new oevReportTest(GetRendererIndex());
-            reportTest.Config = ((System.Windows.Forms.ToolStripComboBox)m_RendererList).SelectedItem.ToString() + "\n" + m_Processor.Text + "\n" + System.Convert.ToString(m_DisplayListTest.SelectedItem) + "\n";
+            reportTest.Config = m_RendererList.SelectedItem.ToString() + "\n" + m_Processor.Text + "\n" + System.Convert.ToString(m_DisplayListTest.SelectedItem) + "\n";
             reportTest.ShowDialog();
         }
 
@@ -708,12 +708,12 @@ namespace openglex
                 textureLods.Add(i);
             }
 
-            XmlNode x2 = m_DocExt.SelectSingleNode("//item[@text_id=\"201\"]");
-            if (x2 != null)
+            XmlNode anisotropyItem = m_DocExt.SelectSingleNode("//item[@text_id=\"201\"]");
+            if (anisotropyItem != null)
             {
                 // Anisotropy choices run from 0 up to the stored value, inclusive. For example, 16
                 // gives 17 entries. If the item is missing, the collection is left empty.
-                for (int i = Convert.ToInt32(x2.Attributes["value"].Value), j = 0; j <= i; ++j)
+                for (int i = Convert.ToInt32(anisotropyItem.Attributes["value"].Value), j = 0; j <= i; ++j)
                 {
                     anisotropys.Add(j);
                 }

@@ -22,27 +22,27 @@ namespace openglex
       {
 			m_DisplayList.Items.Clear();
             m_DisplayListTest.Items.Clear();
-			XmlNodeList Devices = m_DocDisplay.SelectNodes("//mode");
-			int Depth = Win32.oevGetDesktopDepth();
-			int Width=0,Height=0,Depth2=0;
+			XmlNodeList ModeNodes = m_DocDisplay.SelectNodes("//mode");
+			int DesktopDepth = Win32.oevGetDesktopDepth();
+			int LastWidth=0,LastHeight=0,LastDepth=0;
 			int Mode=0;
 			string str;
             DisplayToArray = new ArrayList();
-			foreach(XmlNode Device in Devices)
+			foreach(XmlNode ModeNode in ModeNodes)
 			{
 				// Get field from string
-                int PelsWidth = int.Parse(Device.Attributes["dmPelsWidth"].Value);
-                int PelsHeight = int.Parse(Device.Attributes["dmPelsHeight"].Value);
-                int BitsPerPel = int.Parse(Device.Attributes["dmBitsPerPel"].Value);
+                int PelsWidth = int.Parse(ModeNode.Attributes["dmPelsWidth"].Value);
+                int PelsHeight = int.Parse(ModeNode.Attributes["dmPelsHeight"].Value);
+                int BitsPerPel = int.Parse(ModeNode.Attributes["dmBitsPerPel"].Value);
                 str = PelsWidth.ToString() + " x " + PelsHeight.ToString() + " pixels, " + BitsPerPel.ToString() + " bits";
 				if (!bFilter)
-					str += ", " + Device.Attributes["dmDisplayFrequency"].Value+" Hz";
+					str += ", " + ModeNode.Attributes["dmDisplayFrequency"].Value+" Hz";
 				Mode++;
 				// With the filter on, a mode is kept only when its size or depth differs from the
 				// last kept one. This collapses modes that differ only in frequency, provided the
 				// XML lists them next to each other. The first mode is always kept unless it is 0
 				// x 0 x 0.
-				if (bFilter==false || Width!=PelsWidth || Height!=PelsHeight || Depth2!=BitsPerPel)
+				if (bFilter==false || LastWidth!=PelsWidth || LastHeight!=PelsHeight || LastDepth!=BitsPerPel)
 				{
                     // keep mode
                     DisplayToArray.Add(Mode-1);
@@ -56,7 +56,7 @@ namespace openglex
 					{
 						if (PelsHeight==System.Windows.Forms.SystemInformation.PrimaryMonitorSize.Height)
 						{
-							if (BitsPerPel==Depth)
+							if (BitsPerPel==DesktopDepth)
                             {
 							  	m_DisplayListTest.SelectedIndex = m_DisplayListTest.Items.Count-1;
                                 // Both lists receive the same rows, so the test list's count is
@@ -67,9 +67,9 @@ namespace openglex
                             }
 						}
 					}
-					Width = PelsWidth;
-					Height = PelsHeight;
-					Depth2 = BitsPerPel;
+					LastWidth = PelsWidth;
+					LastHeight = PelsHeight;
+					LastDepth = BitsPerPel;
 				}
 			}
 	   }
@@ -181,25 +181,25 @@ namespace openglex
 		{
 			TreeNode Node = this.m_TreeViewExt.SelectedNode;
             if (Node != null)
-                OnSearchExtension(Node.Text.ToString());
+                OnSearchExtension(Node.Text);
 		}
 
         void DisplayLogo()
         {
-            System.IO.Stream str;
+            System.IO.Stream logoStream;
             switch (m_TestList.SelectedIndex)
             {
-                case 1: str = m_Assembly.GetManifestResourceStream("openglex.Resources.opengl11.png"); break;
+                case 1: logoStream = m_Assembly.GetManifestResourceStream("openglex.Resources.opengl11.png"); break;
                 // Index 2 and index 3 both show the opengl13 logo. Any index outside 1 to 6 falls
                 // back to opengl11.
-                case 2: str = m_Assembly.GetManifestResourceStream("openglex.Resources.opengl13.png"); break;
-                case 3: str = m_Assembly.GetManifestResourceStream("openglex.Resources.opengl13.png"); break;
-                case 4: str = m_Assembly.GetManifestResourceStream("openglex.Resources.opengl15.png"); break;
-                case 5: str = m_Assembly.GetManifestResourceStream("openglex.Resources.opengl20.png"); break;
-                case 6: str = m_Assembly.GetManifestResourceStream("openglex.Resources.opengl21.png"); break;
-                default: str = m_Assembly.GetManifestResourceStream("openglex.Resources.opengl11.png"); break;
+                case 2: logoStream = m_Assembly.GetManifestResourceStream("openglex.Resources.opengl13.png"); break;
+                case 3: logoStream = m_Assembly.GetManifestResourceStream("openglex.Resources.opengl13.png"); break;
+                case 4: logoStream = m_Assembly.GetManifestResourceStream("openglex.Resources.opengl15.png"); break;
+                case 5: logoStream = m_Assembly.GetManifestResourceStream("openglex.Resources.opengl20.png"); break;
+                case 6: logoStream = m_Assembly.GetManifestResourceStream("openglex.Resources.opengl21.png"); break;
+                default: logoStream = m_Assembly.GetManifestResourceStream("openglex.Resources.opengl11.png"); break;
             }
-            System.Drawing.Bitmap pBitmap = new System.Drawing.Bitmap(str);
+            System.Drawing.Bitmap pBitmap = new System.Drawing.Bitmap(logoStream);
             if (pictureBox2.Image != null) pictureBox2.Image.Dispose();
             pictureBox2.Image = pBitmap;
         }
@@ -422,7 +422,7 @@ namespace openglex
 
         private void SubmitByCloud()
         {
-            int Error=0;
+            int ErrorCount=0;
             string strError = "";
             for (int i = 0; i < this.m_RendererList.Items.Count; i++)
             {
@@ -463,10 +463,9 @@ namespace openglex
                         }
                         catch (Amazon.S3.AmazonS3Exception amazonS3Exception)
                         {
-                            // Error counts failed uploads across all renderers. The success box
-                            // appears only when none failed, and also when there were no renderers
-                            // at all.
-                            Error++;
+                            // ErrorCount counts failed uploads across all renderers. The success box appears
+                            // only when none failed, and also when there were no renderers at all.
+                            ErrorCount++;
                             if (amazonS3Exception.ErrorCode != null &&
                                 (amazonS3Exception.ErrorCode.Equals("InvalidAccessKeyId") ||
                                 amazonS3Exception.ErrorCode.Equals("InvalidSecurity")))
@@ -485,26 +484,26 @@ namespace openglex
                             // Unlike the S3 branch above, this replaces strError instead of
                             // appending to it.
                             strError = ex.Message;
-                            Error++;
+                            ErrorCount++;
                         }
                     }
                 }
 
             }
-            if (Error==0) cTaskDialog.ShowTaskDialogBox( "Submitting OpenGL report.", "Reports have been uploaded with success.", "The content of extensions has been submitted anonymously to a server. Thanks", "", "", "", "", "", eTaskDialogButtons.Close, eSysIcons.Information, eSysIcons.Question);
+            if (ErrorCount==0) cTaskDialog.ShowTaskDialogBox( "Submitting OpenGL report.", "Reports have been uploaded with success.", "The content of extensions has been submitted anonymously to a server. Thanks", "", "", "", "", "", eTaskDialogButtons.Close, eSysIcons.Information, eSysIcons.Question);
             else cTaskDialog.ShowTaskDialogBox( "Submitting OpenGL report.", "Error during submission.", strError, "", "", "", "", "", eTaskDialogButtons.Close, eSysIcons.Question, eSysIcons.Question);
         }
             
         private void OnSubmitRenderer(object sender, EventArgs e)
         {
-            if (!RemindPrivacy)
+            if (!DoNotRemindPrivacy)
             {
             DialogResult result = cTaskDialog.ShowTaskDialogBox( "Submitting OpenGL report.", "Submitting OpenGL report.",
                 "The content of extensions will be submitted anonymously to a server.", "No email or user information will be transfered.", "", "Do not ask again", "", "Submit|Cancel", eTaskDialogButtons.None, eSysIcons.Information, eSysIcons.Question);
             // The "Do not ask again" state is stored whichever button was pressed, before the
-            // result box of SubmitByCloud replaces it. Once RemindPrivacy is true, this handler
+            // result box of SubmitByCloud replaces it. Once DoNotRemindPrivacy is true, this handler
             // submits without asking.
-            RemindPrivacy = cTaskDialog.VerificationChecked;
+            DoNotRemindPrivacy = cTaskDialog.VerificationChecked;
             if (result == System.Windows.Forms.DialogResult.OK)
                 if (cTaskDialog.CommandButtonResult == 0)
                     SubmitByCloud();
@@ -519,11 +518,10 @@ namespace openglex
             int first = str.IndexOf(strDuplicated);
             int second = str.IndexOf(strDuplicated, first + 1);
             // Assumes strDuplicated is two characters long and occurs at least twice in str. The
-            // middle length reduces to second - first - 2, the text between the two markers. With
+            // middle length, second - first - 2, is the text between the two markers. With
             // "a %s b %s c", first=2 and second=7, so the parts are "a ", Substring(4, 3) = " b "
             // and Substring(9) = " c", giving "a {0} b {1} c".
-            string outn = str.Substring(0, first) + "{0}" + str.Substring(first + 2, second - first + 2 - 1 - 2 - 1) + "{1}" + str.Substring(second + 2);
-            return outn;
+            return str.Substring(0, first) + "{0}" + str.Substring(first + 2, second - first - 2) + "{1}" + str.Substring(second + 2);
         }
 
         public static string ConvertRtf(string szText)
@@ -547,16 +545,14 @@ namespace openglex
                             // The localized string must hold exactly the two %s markers that
                             // Replace2 turns into {0} and {1}. Any other braces in it would be
                             // read by string.Format as placeholders.
-                            string s = string.Format(Replace2(s0, "%s"), s1, s2);
-                            str += s;
+                            str += string.Format(Replace2(s0, "%s"), s1, s2);
                         } break;
                     case "1I":
                         {
                             string s0 = GetString(int.Parse(n.Attributes["value"].Value));
                             string s = s0.Replace("%d", "{0}");
                             string s1 = n.Attributes["text"].Value;
-                            string s2 = string.Format(s, s1);
-                            str += s2;
+                            str += string.Format(s, s1);
                         }
                         break;
                     case "1S":
@@ -564,8 +560,7 @@ namespace openglex
                             string s0 = GetString(int.Parse(n.Attributes["value"].Value));
                             string s = s0.Replace("%s", "{0}");
                             string s1 = n.Attributes["text"].Value;
-                            string s2 = string.Format(s, s1);
-                            str += s2;
+                            str += string.Format(s, s1);
                         }
                         break;
                 }
@@ -575,7 +570,7 @@ namespace openglex
 
         private void FillReport()
         {
-            XmlNode iNode = m_DocMain.SelectSingleNode("//item[@text_id=\"" + 192.ToString() + "\"]");
+            XmlNode iNode = m_DocMain.SelectSingleNode("//item[@text_id=\"" + 192 + "\"]");
             if (iNode != null)
             {
                 System.Xml.XmlDocument d = new XmlDocument();
@@ -585,8 +580,7 @@ namespace openglex
                 XmlNode n = d.ImportNode(iNode,true);
                 d.AppendChild(n);
                 FillTree(treeView1, d.SelectNodes("//item"));
-                string szRtfUrl = ClientGetReport(GetRendererIndex());
-                richTextBox1.Rtf = oevMain.ConvertRtf(szRtfUrl);
+                richTextBox1.Rtf = oevMain.ConvertRtf(ClientGetReport(GetRendererIndex()));
             }
             else richTextBox1.Rtf = "";
         }
@@ -750,22 +744,22 @@ namespace openglex
                 m_TreeViewExt.SelectedNode = tn;
                 TreeNode Node = this.m_TreeViewExt.SelectedNode;
                 if (Node != null)
-                    OnUpdateWebPage(Node.Text.ToString());
+                    OnUpdateWebPage(Node.Text);
             }
        }
        #region Load/Save
        private void saveToolStripMenuItem_Click(object sender, System.EventArgs e)
        {
-            SaveFileDialog openFileDlg = new System.Windows.Forms.SaveFileDialog();
-            openFileDlg.Filter = "XML document (*.XML)|*.xml|All files (*.*)|*.*";
-            openFileDlg.FileName =Path.GetFileName(GetReportFilename(GetRendererIndex()));
-            openFileDlg.RestoreDirectory = true;
+            SaveFileDialog saveFileDlg = new System.Windows.Forms.SaveFileDialog();
+            saveFileDlg.Filter = "XML document (*.XML)|*.xml|All files (*.*)|*.*";
+            saveFileDlg.FileName =Path.GetFileName(GetReportFilename(GetRendererIndex()));
+            saveFileDlg.RestoreDirectory = true;
 
-            if (openFileDlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (saveFileDlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                Win32.oevSaveReport(openFileDlg.FileName, GetRendererIndex());
+                Win32.oevSaveReport(saveFileDlg.FileName, GetRendererIndex());
                 // After saving, the file is opened with its associated program.
-                OpenUrl(openFileDlg.FileName);
+                OpenUrl(saveFileDlg.FileName);
             }
        }
 

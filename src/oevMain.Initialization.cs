@@ -19,7 +19,7 @@ namespace openglex
     {
         #region Renderer Driver
 
-        private bool SetRenderer(Assembly m_Assembly, int renderer, bool bFast)
+        private bool SetRenderer(Assembly assembly, int renderer, bool bFast)
         {
             m_DocMain = new XmlDocument();
             m_DocMain.XmlResolver = null;
@@ -163,7 +163,7 @@ namespace openglex
 
             // Logo
 
-            string[,] r = new string[,] { { "ATI Technologies Inc.", "openglex.Resources.ati.png" },
+            string[,] vendorLogos = new string[,] { { "ATI Technologies Inc.", "openglex.Resources.ati.png" },
                                                     { "Jordan Sample", "openglex.Resources.mesa.png" },
                                                     { "Diamond Multimedia", "openglex.Resources.3dlabs.png" },
                                                     { "Intel", "openglex.Resources.intel.png" },
@@ -197,11 +197,11 @@ namespace openglex
             // Technologies Inc." comes before "ATI" and "Microsoft Corporation" before
             // "Microsoft", the longer names must stay earlier. The { null, null } row ends the
             // loop.
-            for (; r[j, 0] != null; j++)
+            for (; vendorLogos[j, 0] != null; j++)
             {
-                if (GetStringFromIndex(358).Contains(r[j, 0]))
+                if (GetStringFromIndex(358).Contains(vendorLogos[j, 0]))
                 {
-                    logofilename = r[j, 1];
+                    logofilename = vendorLogos[j, 1];
                     break;
                 }
             }
@@ -213,11 +213,8 @@ namespace openglex
             {
                 // The resource names must match embedded manifest names exactly. A missing
                 // resource returns a null stream, which the Bitmap constructor rejects.
-                Stream stream = m_Assembly.GetManifestResourceStream(logofilename);
-                Bitmap bm = new Bitmap(stream);
-
-                
-                pictureBox1.Image = bm;
+                Stream stream = assembly.GetManifestResourceStream(logofilename);
+                pictureBox1.Image = new Bitmap(stream);
             }            
             Cursor = Cursors.Default;            
            return true;
@@ -287,135 +284,76 @@ namespace openglex
             m_PropertyBag.GetValue += new PropertySpecEventHandler(Bag_GetValue);
             m_PropertyBag.SetValue += new PropertySpecEventHandler(Bag_SetValue);
 
-            String s218 = GetString(433);
-            String[] in218 = s218.Split(new char[] { '|' });
-
-            String s219 = GetString(434);
-            String[] in219 = s219.Split(new char[] { '|' });
-
-            String s220 = GetString(435);
-            String[] in220 = s220.Split(new char[] { '|' });
-
-            String s221 = GetString(436);
-            String[] in221 = s221.Split(new char[] { '|' });
-
-            String s222 = GetString(437);
-            String[] in222 = s222.Split(new char[] { '|' });
-
-            String s223 = GetString(438);
-            String[] in223 = s223.Split(new char[] { '|' });
-
-            String s224 = GetString(439);
-            String[] in224 = s224.Split(new char[] { '|' });
-
-            String s225 = GetString(440);
-            String[] in225 = s225.Split(new char[] { '|' });
-
-            String s226 = GetString(441);
-            String[] in226 = s226.Split(new char[] { '|' });
-
-            String s227 = GetString(442);
-            String[] in227 = s227.Split(new char[] { '|' });
-
-            String s228 = GetString(443);
-            String[] in228 = s228.Split(new char[] { '|' });
-
-            String s229 = GetString(444);
-            String[] in229 = s229.Split(new char[] { '|' });
-
-            String s230 = GetString(445);
-            String[] in230 = s230.Split(new char[] { '|' });
-
-            String s231 = GetString(446);
-            String[] in231 = s231.Split(new char[] { '|' });
-
-            String s232 = GetString(447);
-            String[] in232 = s232.Split(new char[] { '|' });
-
-            String s233 = GetString(448);
-            String[] in233 = s233.Split(new char[] { '|' });
-
-            String s234 = GetString(449);
-            String[] in234 = s234.Split(new char[] { '|' });
-
-            String s235 = GetString(450);
-            String[] in235 = s235.Split(new char[] { '|' });
-
-            String s236 = GetString(451);
-            String[] in236 = s236.Split(new char[] { '|' });
-
-            String s237 = GetString(452);
-            String[] in237 = s237.Split(new char[] { '|' });
-
-            String s238 = GetString(453);
-            String[] in238 = s238.Split(new char[] { '|' });
-
-            String s239 = GetString(454);
-            String[] in239 = s239.Split(new char[] { '|' });
-
-            String s240 = GetString(455);
-            String[] in240 = s240.Split(new char[] { '|' });
-
-            String s241 = GetString(456);
-            String[] in241 = s241.Split(new char[] { '|' });
-
-            String s265 = GetString(489);
-            String[] in265 = s265.Split(new char[] { '|' });
-
-            String s266 = GetString(490);
-            String[] in266 = s266.Split(new char[] { '|' });
-
-            String s267 = GetString(491);
-            String[] in267 = s267.Split(new char[] { '|' });
-
-            String s268 = GetString(492);
-            String[] in268 = s268.Split(new char[] { '|' });
-
-            String s269 = GetString(493);
-            String[] in269 = s269.Split(new char[] { '|' });
-
-            String s270 = GetString(494);
-            String[] in270 = s270.Split(new char[] { '|' });
+            String[] in433 = GetString(433).Split(new char[] { '|' });
+            String[] in434 = GetString(434).Split(new char[] { '|' });
+            String[] in435 = GetString(435).Split(new char[] { '|' });
+            String[] in436 = GetString(436).Split(new char[] { '|' });
+            String[] in437 = GetString(437).Split(new char[] { '|' });
+            String[] in438 = GetString(438).Split(new char[] { '|' });
+            String[] in439 = GetString(439).Split(new char[] { '|' });
+            String[] in440 = GetString(440).Split(new char[] { '|' });
+            String[] in441 = GetString(441).Split(new char[] { '|' });
+            String[] in442 = GetString(442).Split(new char[] { '|' });
+            String[] in443 = GetString(443).Split(new char[] { '|' });
+            String[] in444 = GetString(444).Split(new char[] { '|' });
+            String[] in445 = GetString(445).Split(new char[] { '|' });
+            String[] in446 = GetString(446).Split(new char[] { '|' });
+            String[] in447 = GetString(447).Split(new char[] { '|' });
+            String[] in448 = GetString(448).Split(new char[] { '|' });
+            String[] in449 = GetString(449).Split(new char[] { '|' });
+            String[] in450 = GetString(450).Split(new char[] { '|' });
+            String[] in451 = GetString(451).Split(new char[] { '|' });
+            String[] in452 = GetString(452).Split(new char[] { '|' });
+            String[] in453 = GetString(453).Split(new char[] { '|' });
+            String[] in454 = GetString(454).Split(new char[] { '|' });
+            String[] in455 = GetString(455).Split(new char[] { '|' });
+            String[] in456 = GetString(456).Split(new char[] { '|' });
+            String[] in489 = GetString(489).Split(new char[] { '|' });
+            String[] in490 = GetString(490).Split(new char[] { '|' });
+            String[] in491 = GetString(491).Split(new char[] { '|' });
+            String[] in492 = GetString(492).Split(new char[] { '|' });
+            String[] in493 = GetString(493).Split(new char[] { '|' });
+            String[] in494 = GetString(494).Split(new char[] { '|' });
 
             // The order of addition is the order used within each grid category.
-            m_PropertyBag.Properties.Add(new PropertySpec(in220[0], typeof(ACCELERATION), "Hardware", in220[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in238[0], typeof(int), "Bits", in238[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in435[0], typeof(ACCELERATION), "Hardware", in435[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in453[0], typeof(int), "Bits", in453[1]));
 
-            m_PropertyBag.Properties.Add(new PropertySpec(in219[0], typeof(bool), "GDI", in219[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in236[0], typeof(int), "Bits", in236[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in218[0], typeof(bool), "GDI", in218[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in434[0], typeof(bool), "GDI", in434[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in451[0], typeof(int), "Bits", in451[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in433[0], typeof(bool), "GDI", in433[1]));
 
-            m_PropertyBag.Properties.Add(new PropertySpec(in221[0], typeof(int), "Bits", in221[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in222[0], typeof(int), "Bits", in222[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in436[0], typeof(int), "Bits", in436[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in437[0], typeof(int), "Bits", in437[1]));
 
-            m_PropertyBag.Properties.Add(new PropertySpec(in227[0], typeof(bool), "GDI", in227[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in228[0], typeof(bool), "GDI", in228[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in229[0], typeof(bool), "GDI", in229[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in230[0], typeof(bool), "GDI", in230[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in233[0], typeof(bool), "GDI", in233[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in234[0], typeof(bool), "GDI", in234[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in237[0], typeof(int), "Bits", in237[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in231[0], typeof(bool), "GDI", in231[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in232[0], typeof(bool), "GDI", in232[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in442[0], typeof(bool), "GDI", in442[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in443[0], typeof(bool), "GDI", in443[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in444[0], typeof(bool), "GDI", in444[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in445[0], typeof(bool), "GDI", in445[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in448[0], typeof(bool), "GDI", in448[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in449[0], typeof(bool), "GDI", in449[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in452[0], typeof(int), "Bits", in452[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in446[0], typeof(bool), "GDI", in446[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in447[0], typeof(bool), "GDI", in447[1]));
 
-            m_PropertyBag.Properties.Add(new PropertySpec(in225[0], typeof(int), "Overlay", in225[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in235[0], typeof(int), "Hardware", in235[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in241[0], typeof(int), "Hardware", in241[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in239[0], typeof(int), "Bits", in239[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in226[0], typeof(int), "Overlay", in226[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in240[0], typeof(int), "Overlay", in240[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in440[0], typeof(int), "Overlay", in440[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in450[0], typeof(int), "Hardware", in450[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in456[0], typeof(int), "Hardware", in456[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in454[0], typeof(int), "Bits", in454[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in441[0], typeof(int), "Overlay", in441[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in455[0], typeof(int), "Overlay", in455[1]));
 
             // GDI
-            m_PropertyBag.Properties.Add(new PropertySpec(in223[0], typeof(int), "GDI", in223[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in224[0], typeof(int), "GDI", in224[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in438[0], typeof(int), "GDI", in438[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in439[0], typeof(int), "GDI", in439[1]));
 
             // PBUFFER
-            m_PropertyBag.Properties.Add(new PropertySpec(in265[0], typeof(int), "PBuffer", in265[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in266[0], typeof(int), "PBuffer", in266[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in267[0], typeof(int), "PBuffer", in267[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in268[0], typeof(int), "PBuffer", in268[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in269[0], typeof(int), "PBuffer", in269[1]));
-            m_PropertyBag.Properties.Add(new PropertySpec(in270[0], typeof(int), "PBuffer", in270[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in489[0], typeof(int), "PBuffer", in489[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in490[0], typeof(int), "PBuffer", in490[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in491[0], typeof(int), "PBuffer", in491[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in492[0], typeof(int), "PBuffer", in492[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in493[0], typeof(int), "PBuffer", in493[1]));
+            m_PropertyBag.Properties.Add(new PropertySpec(in494[0], typeof(int), "PBuffer", in494[1]));
 
             
 

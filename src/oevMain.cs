@@ -47,9 +47,9 @@ namespace openglex
 		// Strings
 		public static ArrayList		m_Strings;
 		public static Assembly		m_Assembly;
-		// Application path
-		private static string		ApplicationPath; 
-		private static string		ExecutablePath; 
+		// Data folder and startup directory
+		private static string		AppDataPath; 
+		private static string		StartupDirectory; 
 		// Renderer Index
 		private ArrayList			m_RendererIndex;
 		// Database
@@ -313,7 +313,7 @@ namespace openglex
 		{
 			string filename = "extensions.xml";
 
-			return ApplicationPath + "\\" + filename;
+			return AppDataPath + "\\" + filename;
 		}
 		
 		/// <summary>
@@ -379,7 +379,7 @@ namespace openglex
 		}
 		private string GetReportFilename(int index)
 		{
-			IntPtr	ptr = Win32.oevGenerateReport(ApplicationPath,index);
+			IntPtr	ptr = Win32.oevGenerateReport(AppDataPath,index);
 
 			return Marshal.PtrToStringAnsi(ptr);
 		}
@@ -512,9 +512,9 @@ namespace openglex
 
 			// The data-folder path is what GetExtensionsFilenameAlt and report generation build
 			// on, so it must be set before either is used.
-			ApplicationPath = Application.CommonAppDataPath;
+			AppDataPath = Application.CommonAppDataPath;
 			// The working directory at startup, not the executable's folder, is what is kept here.
-			ExecutablePath	= Directory.GetCurrentDirectory();
+			StartupDirectory	= Directory.GetCurrentDirectory();
 
 			if (WMI.IsVista == true)
 			{
@@ -641,7 +641,7 @@ namespace openglex
 
 				// Every item needs an image1 attribute, and each case below needs its own
 				// attributes; a missing one throws and stops the whole fill.
-				int			image0	= System.Convert.ToInt32(n.Attributes["image1"].Value);
+				int			imageIndex	= System.Convert.ToInt32(n.Attributes["image1"].Value);
 
 		switch (n.Attributes["name"].Value)
 		{
@@ -709,7 +709,7 @@ namespace openglex
 			break;
 		}
 
-				node.SelectedImageIndex = node.ImageIndex = image0;
+				node.SelectedImageIndex = node.ImageIndex = imageIndex;
 
 				node.Tag = n;
 				// Keyed by the XML node, so children find their TreeNode by their XML parent.
@@ -739,7 +739,7 @@ namespace openglex
 				// image 32, are left out.
 				if (bSm == true && node.Parent != null)
 				{
-					if (image0 != 32 && node.Parent.ImageIndex != 32)
+					if (imageIndex != 32 && node.Parent.ImageIndex != 32)
 					{
 						// On duplicate texts the first node in document order wins; later ones are
 						// neither listed nor mapped.
