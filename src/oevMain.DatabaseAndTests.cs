@@ -156,7 +156,7 @@ namespace openglex
                             string extName = dict.Key.ToString();
                             int extIcon = Win32.gvGetExtImageIcon(GetVendorFromExtension(extName));
 
-                            m_DbExtensions.Items.Add(new Toolbox.Windows.Forms.ListBoxIconItem(extName, (int)extIcon, !isExtension(extName)));
+                            m_DbExtensions.Items.Add(new Toolbox.Windows.Forms.ListBoxIconItem(extName, extIcon, !isExtension(extName)));
                         }
                         break;
                     }
@@ -188,7 +188,7 @@ namespace openglex
                             string extName = dict.Key.ToString();
                             int extIcon = Win32.gvGetExtImageIcon(GetVendorFromExtension(extName));
 
-                            m_DbExtensions.Items.Add(new Toolbox.Windows.Forms.ListBoxIconItem(extName, (int)extIcon, !isExtension(extName)));
+                            m_DbExtensions.Items.Add(new Toolbox.Windows.Forms.ListBoxIconItem(extName, extIcon, !isExtension(extName)));
                         }
                         break;
                     }
@@ -235,7 +235,7 @@ namespace openglex
                             // The icon is looked up by renderer name, not by vendor as in modes 0
                             // and 1, because this list keeps no vendor for each renderer.
                             int rendIcon = Win32.gvGetVendorImageIcon(rendName);
-                            m_DbRenderer.Items.Add(new Toolbox.Windows.Forms.ListBoxIconItem(rendName, (int)rendIcon, !isRenderer(rendName)));
+                            m_DbRenderer.Items.Add(new Toolbox.Windows.Forms.ListBoxIconItem(rendName, rendIcon, !isRenderer(rendName)));
                         }
 
                         SetVendorCount(vendorList.Count);
@@ -243,7 +243,7 @@ namespace openglex
                         {
 							string vendName = dict.Key.ToString();
                             int vendIcon = Win32.gvGetVendorImageIcon(vendName);
-                            m_DbVendor.Items.Add(new Toolbox.Windows.Forms.ListBoxIconItem(vendName, (int)vendIcon, !isVendor(vendName)));
+                            m_DbVendor.Items.Add(new Toolbox.Windows.Forms.ListBoxIconItem(vendName, vendIcon, !isVendor(vendName)));
                         }
 
                         m_DbExtensions.Refresh();

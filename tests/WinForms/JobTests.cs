@@ -9,7 +9,7 @@ using Xunit;
 
 namespace openglex.Tests.WinForms
 {
-    /// <summary>The jobs of the WinForms program (issue 5), each done once through its controls.</summary>
+    /// <summary>The jobs of the WinForms program, each done once through its controls.</summary>
     public class JobTests
     {
         const string Last = "opengl/context[last()]/";

@@ -23,7 +23,7 @@ namespace openglex.Tests.Wpf
         }
 
         [Fact]
-        public void Job01_Start_ScanReportsProgressAndReadiness_ThenTheToolbarListsTheOpenGLContexts()
+        public void Start_ScanReportsProgressAndReadiness_ThenTheToolbarListsTheOpenGLContexts()
         {
             Session s = new Session();
 
@@ -44,7 +44,7 @@ namespace openglex.Tests.Wpf
         }
 
         [Fact]
-        public void Job02_TabNavigation_SelectsTheApiAndItsAdapter()
+        public void TabNavigation_SelectsTheApiAndItsAdapter()
         {
             Session s = new Session();
 
@@ -59,7 +59,7 @@ namespace openglex.Tests.Wpf
         }
 
         [Fact]
-        public void Job03_OpenGLExtensions_TreeSearchCountExpandCopyAndDocumentation()
+        public void OpenGLExtensions_TreeSearchCountExpandCopyAndDocumentation()
         {
             Session s = new Session();
             GL.ExtensionsTab ext = s.GL.Extensions;
@@ -81,7 +81,7 @@ namespace openglex.Tests.Wpf
         }
 
         [Fact]
-        public void Job04_OpenGLPixelFormats_MonitorsDisplayModesAndFormats()
+        public void OpenGLPixelFormats_MonitorsDisplayModesAndFormats()
         {
             GL.PixelFormatTab pf = new Session().GL.PixelFormats;
 
@@ -95,7 +95,7 @@ namespace openglex.Tests.Wpf
         }
 
         [Fact]
-        public void Job05_OpenGLCompliance_TreeAndCopy()
+        public void OpenGLCompliance_TreeAndCopy()
         {
             GL.ComplianceTab c = new Session().GL.Compliance;
 
@@ -107,7 +107,7 @@ namespace openglex.Tests.Wpf
         }
 
         [Fact]
-        public void Job06_RenderingTests_RunShowResultsAndReportFailure()
+        public void RenderingTests_RunShowResultsAndReportFailure()
         {
             Session s = new Session();
 
@@ -126,7 +126,7 @@ namespace openglex.Tests.Wpf
         }
 
         [Fact]
-        public void Job07_VulkanFeaturesAndValidationLayers_TreesSearchAndCopy()
+        public void VulkanFeaturesAndValidationLayers_TreesSearchAndCopy()
         {
             Session s = new Session();
             s.SelectTab(2);
@@ -143,7 +143,7 @@ namespace openglex.Tests.Wpf
         }
 
         [Fact]
-        public void Job08_DirectXFeatureSetsAndVendorExtensions_TreesSearchAndCopy()
+        public void DirectXFeatureSetsAndVendorExtensions_TreesSearchAndCopy()
         {
             Session s = new Session();
             s.SelectTab(3);
@@ -159,7 +159,7 @@ namespace openglex.Tests.Wpf
         }
 
         [Fact]
-        public void Job09_Cpu_TheCpuInfoFieldsComeFromTheProcessor()
+        public void Cpu_TheCpuInfoFieldsComeFromTheProcessor()
         {
             Dictionary<string, string> cpu = (Dictionary<string, string>)Session.Internal(new Session().Viewer, "myCpuFacts");
 
@@ -173,7 +173,7 @@ namespace openglex.Tests.Wpf
         }
 
         [Fact]
-        public void Job10_Database_ApiOsFilterSearchCrossSelectionDeselectAndCopy()
+        public void Database_ApiOsFilterSearchCrossSelectionDeselectAndCopy()
         {
             ModelDatabase db = new Session().Database;
 
@@ -196,7 +196,7 @@ namespace openglex.Tests.Wpf
         }
 
         [Fact]
-        public void Job11_AdapterChange_RebuildsTheTabsAndSetsTheLeftPaneFromTheDriverStatus()
+        public void AdapterChange_RebuildsTheTabsAndSetsTheLeftPaneFromTheDriverStatus()
         {
             Session s = new Session();
             GL.DataContext before = s.GL;
@@ -215,7 +215,7 @@ namespace openglex.Tests.Wpf
         }
 
         [Fact]
-        public void Job12_SaveReport_WritesTheFirstContextUnderItsReportName()
+        public void SaveReport_WritesTheFirstContextUnderItsReportName()
         {
             Session s = new Session();
             string name = Path.GetFileName(s.Viewer.GetGLReportPathAtRenderer(s.Viewer.myGLDevices[0].myIndex));
@@ -230,7 +230,7 @@ namespace openglex.Tests.Wpf
         }
 
         [Fact]
-        public void Job13_Submit_SavesEveryReportInTheDataFolderAndUploadsIt()
+        public void Submit_SavesEveryReportInTheDataFolderAndUploadsIt()
         {
             Session s = new Session();
 
@@ -246,7 +246,7 @@ namespace openglex.Tests.Wpf
         }
 
         [Fact]
-        public void Job13_LeftPaneAndSupportActions_OpenTheirPagesAndCheckTheFeed()
+        public void LeftPaneAndSupportActions_OpenTheirPagesAndCheckTheFeed()
         {
             Session s = new Session();
 
